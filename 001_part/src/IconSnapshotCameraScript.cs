@@ -1,0 +1,60 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using System.IO;
+using Boo.Lang;
+using UnityScript.Lang;
+
+[Serializable]
+public class IconSnapshotCameraScript : MonoBehaviour
+{
+	public GameObject snapTarget;
+
+	public Camera cam;
+
+	public GameObject shadow;
+
+	public override void Awake()
+	{
+		if (gameObject.camera)
+		{
+			cam = gameObject.camera;
+			cam.backgroundColor = new Color(0.7764706f, 0.7764706f, 0.7764706f, 0);
+		}
+	}
+
+	public override void Start()
+	{
+	}
+
+	public override bool TakeSnapshot(string filename, bool save)
+	{
+		Texture2D newSnapId = null;
+		RenderTexture texture = null;
+		Vector2 size = default(Vector2);
+		size = new Vector2(1280, 800);
+		texture = new RenderTexture((int)(size.x), (int)(size.y), 32, RenderTextureFormat.ARGB32);
+		cam.targetTexture = texture;
+		RenderTexture.active = texture;
+		cam.Render();
+		if (save)
+		{
+			newSnapId = new Texture2D((int)(size.x), (int)(size.y), TextureFormat.ARGB32, false);
+			newSnapId.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0, false);
+			byte[] img = newSnapId.EncodeToPNG();
+			Debug.Log(Application.persistentDataPath);
+			string path = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), filename), ".png");
+			System.IO.File.WriteAllBytes(path, img);
+			cam.targetTexture = null;
+			RenderTexture.active = null;
+			UnityEngine.Object.Destroy(newSnapId);
+		}
+		texture = null;
+		transform.parent = null;
+		return true;
+	}
+
+	public override void Main()
+	{
+	}
+}

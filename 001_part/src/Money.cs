@@ -1,0 +1,253 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Money : MonoBehaviour{
+    [NonSerialized]
+    public  static Money instance;
+    [NonSerialized]
+    public  static int instanceCount;
+    [NonSerialized]
+    private static int coins;
+    [NonSerialized]
+    private static int sliver;
+    [NonSerialized]
+    private static int fuel;
+    [NonSerialized]
+    private static long t = 10000000;
+    [NonSerialized]
+    private static long interval = 300;
+    [NonSerialized]
+    private static long lastfueltime;
+    [NonSerialized]
+    private static int l;
+    [NonSerialized]
+    private static int isMusicOn;
+    [NonSerialized]
+    private static int isSoundOn;
+    [NonSerialized]
+    private static int visualLevel;
+    [NonSerialized]
+    private static int isFinishTutroial;
+
+    public virtual void  Awake() {
+        if (null != instance && this != instance) {
+            UnityEngine.Object.Destroy((this.gameObject));
+            return;
+        }
+        if (null == instance) {
+            instance = this;
+            UnityEngine.Object.DontDestroyOnLoad((this.gameObject));
+        }
+        QuickRaceOppoentInit.init();
+        StoryInit.init();
+        sliver = PlayerPrefs.GetInt("sliver", 17000);
+        coins = PlayerPrefs.GetInt("coins", 200);
+        fuel = PlayerPrefs.GetInt("fuel", 10);
+        lastfueltime = long.Parse(PlayerPrefs.GetString("llt", "0"));
+
+        //settting
+        isMusicOn = PlayerPrefs.GetInt("music", 1);
+        isSoundOn = PlayerPrefs.GetInt("sound", 1);
+        visualLevel = PlayerPrefs.GetInt("visual", 2);
+        isFinishTutroial = PlayerPrefs.GetInt("ift", 0);
+        updateFuel();
+        
+    }
+
+    public virtual void  Start() {
+        Screen.orientation = ScreenOrientation.LandscapeLeft;
+    }
+
+    public virtual void  Init() {
+        
+    }
+
+    public virtual void  OnEnable() {
+        Screen.sleepTimeout = -1;
+    }
+
+    public virtual void  Update() {
+        l++;
+        if (l % 50 == 0) {
+            updateFuel();
+        }
+        if (l > 100000) {
+            l = 0;
+        }
+    }
+
+    public virtual void  updateFuel() {
+        var now = (DateTime.UtcNow.Ticks - 621355968000000000) / t;
+        var d = (now - lastfueltime) / interval;
+        if (d > 0) {
+            lastfueltime = now;
+            PlayerPrefs.SetString("llt", (String.Empty + lastfueltime));
+            setFuel((int)(fuel + d));
+            var me = new MessageFuelChange();
+        }
+    }
+
+    public virtual void  OnApplicationPause(bool pause)
+    {
+        if (pause) {
+            return;
+        }
+        updateFuel();
+    }
+
+    public static void  setCoins(int c) {
+        coins = c;
+        if (coins < 0) {
+            coins = 0;
+        }
+        PlayerPrefs.SetInt("coins", coins);
+        PlayerPrefs.Save();
+    }
+
+    public static int  getCoins() {
+        return coins;
+    }
+
+    public static void  addCoins(int dc) {
+        coins += dc;
+        if (coins < 0) {
+            coins = 0;
+        }
+        PlayerPrefs.SetInt("coins", coins);
+        PlayerPrefs.Save();
+    }
+
+    public static void  setSliver (int c) {
+        sliver = c;
+        if (sliver < 0) {
+            sliver = 0;
+        }
+        PlayerPrefs.SetInt("sliver", sliver);
+        PlayerPrefs.Save();
+    }
+
+    public static int  getSliver() {
+        return sliver;
+    }
+
+    public static void  addSliver(int dc) {
+        sliver += dc;
+        if (sliver < 0) {
+            sliver = 0;
+        }
+        PlayerPrefs.SetInt("sliver", sliver);
+        PlayerPrefs.Save();
+    }
+
+    public static void  setFuel (int c) {
+        fuel = c;
+        if (fuel < 0) {
+            fuel = 0;
+        }
+        if (fuel > 10) {
+            fuel = 10;
+        }
+        PlayerPrefs.SetInt("fuel", fuel);
+        PlayerPrefs.Save();
+    }
+
+    public static bool  fillFuel() {
+        bool isnot = false;
+        if (fuel == 0) {
+            isnot = true;
+        }
+        fuel = 10;
+        PlayerPrefs.SetInt("fuel", fuel);
+        PlayerPrefs.Save();
+        return isnot;
+    }
+
+    public static int  getFuel() {
+        return fuel;
+    }
+
+    public static void  addFuel(int dc) {
+        fuel += dc;
+        if (fuel < 0) {
+            fuel = 0;
+        }
+        if (fuel > 10) {
+            fuel = 10;
+        }
+        PlayerPrefs.SetInt("fuel", fuel);
+        PlayerPrefs.Save();
+    }
+
+    public static bool getMusic() {
+        var isOn = (isMusicOn == 0 ? false : true);
+        return isOn;
+    }
+
+    public static void setMusic(bool @is) {
+        bool istrue = true;
+        if (@is == istrue) {
+            isMusicOn = 1;
+        } else {
+            isMusicOn = 0;
+        }
+        PlayerPrefs.SetInt("music", isMusicOn);
+        PlayerPrefs.Save();
+    }
+
+    public static bool getSound() {
+        var isOn = (isSoundOn == 0 ? false : true);
+        return isOn;
+    }
+
+    public static void setSound(bool @is) {
+        bool istrue = true;
+        if (@is == istrue) {
+            isSoundOn = 1;
+        } else {
+            isSoundOn = 0;
+        }
+        PlayerPrefs.SetInt("sound", isSoundOn);
+        PlayerPrefs.Save();
+    }
+
+    public static int getVisual() {
+        return visualLevel;
+    }
+
+    public static void setVisual(int @is) {
+        if (@is < 0) {
+            @is = 0;
+        }
+        if (@is > 2) {
+            @is = 2;
+        }
+        visualLevel = @is;
+        PlayerPrefs.SetInt("visual", @is);
+        PlayerPrefs.Save();
+    }
+
+    public static bool hasFinishTutroial() {
+        int _value;
+        if (isFinishTutroial == 0) {
+            _value = 0;
+        } else {
+            _value = 1;
+        }
+        return _value != 0;
+    }
+
+    public static bool setFinishTutroial(bool ift) {
+        if (ift) {
+            isFinishTutroial = 1;
+        } else {
+            isFinishTutroial = 0;
+        }
+        PlayerPrefs.SetInt("ift", isFinishTutroial);
+        PlayerPrefs.Save();
+        return false;
+    }
+
+    public virtual void  Main() {
+    }
+}

@@ -1,0 +1,135 @@
+using UnityEngine;
+
+using System;
+
+using System.IO;
+
+[Serializable]
+public class SnapshotCameraScript : MonoBehaviour
+{
+    public GameObject snapTarget;
+    public Camera cam;
+    public GameObject shadow;
+    [System.NonSerialized]
+    private static SnapshotCameraScript instance;
+    public RenderTexture carTexture;
+    public SnapshotCameraScript()
+    {
+    }
+    public virtual void Awake()
+    {
+        if (null != instance && this != instance)
+        {
+            UnityEngine.Object.Destroy(gameObject);
+            return;
+        }
+        if (null == instance)
+        {
+            instance = this;
+            DontDestroyOnLoad(gameObject);
+        }
+        if (gameObject.camera)
+        {
+            cam = gameObject.camera;
+            cam.backgroundColor = new Color(0.7764706f, 0.7764706f, 0.7764706f, 0);
+        }
+    }
+    public virtual void Start()
+    {
+    }
+    public virtual void SetPosition()
+    {
+        snapTarget = GameObject.FindWithTag("SnapTarget");
+        cam = gameObject.camera;
+        if (!snapTarget)
+        {
+            return;
+        }
+        transform.parent = snapTarget.transform;
+        float xpos = -9.799895f;
+        Vector3 positionX = transform.localPosition;
+        positionX.x = xpos;
+        transform.localPosition = positionX;
+        float ypos = 4.415478f;
+        Vector3 positionY = transform.localPosition;
+        positionY.y = ypos;
+        transform.localPosition = positionY;
+        float zpos = 13.23516f;
+        Vector3 positionZ = transform.localPosition;
+        positionZ.z = zpos;
+        transform.localPosition = positionZ;
+        float tilt = 12.08615f;
+        Vector3 anglesX = transform.localEulerAngles;
+        anglesX.x = tilt;
+        transform.localEulerAngles = anglesX;
+        float pan = 143.4071f;
+        Vector3 anglesY = transform.localEulerAngles;
+        anglesY.y = pan;
+        transform.localEulerAngles = anglesY;
+        float roll = 0.6835375f;
+        Vector3 anglesZ = transform.localEulerAngles;
+        anglesZ.z = roll;
+        transform.localEulerAngles = anglesZ;
+    }
+    public virtual bool CheckExists(string filename)
+    {
+        string path = UnityEngine.Application.persistentDataPath + "/" + filename + ".png";
+        return System.IO.File.Exists(path);
+    }
+    public virtual bool CheckExistsAndTakeSnapshot(string filename)
+    {
+        if (CheckExists(filename))
+        {
+            TakeSnapshot(filename);
+            return true;
+        }
+        else
+        {
+            return false;
+        }
+    }
+    public virtual void ChangeLayersRecursively(GameObject trans, int l)
+    {
+        trans.layer = l;
+        System.Collections.IEnumerator iterator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(trans.transform);
+        while (iterator1.MoveNext())
+        {
+            Transform child = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(iterator1.Current, typeof(Transform));
+            ChangeLayersRecursively(child.gameObject, l);
+            UnityScript.Lang.UnityRuntimeServices.Update(iterator1, child);
+        }
+    }
+    public static void ChangeLayerRecursively(Transform t, int layer)
+    {
+        t.gameObject.layer = layer;
+        System.Collections.IEnumerator iterator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(t);
+        while (iterator2.MoveNext())
+        {
+            Transform child = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(iterator2.Current, typeof(Transform));
+            ChangeLayerRecursively(child, layer);
+        }
+    }
+    public virtual bool TakeSnapshot(string filename)
+    {
+        TakeSnapshot(filename, true);
+        return false;
+    }
+    public virtual bool TakeSnapshot(string filename, bool save)
+    {
+        Vector2 resolution = default(Vector2);
+        resolution = new Vector2(400, 207);
+        carTexture = new RenderTexture((int)resolution.x, (int)resolution.y, 24, RenderTextureFormat.ARGB32);
+        carTexture.filterMode = FilterMode.Trilinear;
+        cam.targetTexture = carTexture;
+        RenderTexture.active = carTexture;
+        cam.Render();
+        transform.parent = null;
+        return true;
+    }
+    public virtual void tt()
+    {
+    }
+    public virtual void Main()
+    {
+    }
+}
