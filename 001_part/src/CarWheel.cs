@@ -41,15 +41,15 @@ public class CarWheel : MonoBehaviour
 
 	public Transform lens_flare_group;
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 	}
 
-	public override void Start()
+	public virtual void Start()
 	{
 	}
 
-	public override void OnEnable()
+	public virtual void OnEnable()
 	{
 		bdis1 = transform.FindChild("tire_01/brake_disc_01");
 		bdis2 = transform.FindChild("tire_02/brake_disc_02");
@@ -72,7 +72,7 @@ public class CarWheel : MonoBehaviour
 		setLuntai();
 	}
 
-	public override void setLuntai()
+	public virtual void setLuntai()
 	{
 		if (Application.loadedLevelName == "GameScene")
 		{
@@ -91,7 +91,7 @@ public class CarWheel : MonoBehaviour
 		tire4.transform.eulerAngles = new Vector3(tire4.transform.eulerAngles.x, tire4.transform.eulerAngles.y, z);
 	}
 
-	public override void setGaoMao()
+	public virtual void setGaoMao()
 	{
 		if (bdis1 != null)
 		{
@@ -120,7 +120,7 @@ public class CarWheel : MonoBehaviour
 		}
 	}
 
-	public override void setDiMao()
+	public virtual void setDiMao()
 	{
 		if (bdis1 != null)
 		{
@@ -155,7 +155,7 @@ public class CarWheel : MonoBehaviour
 		tire4.gameObject.AddComponent<WheelAnimation>();
 	}
 
-	public override void transFLuntai()
+	public virtual void transFLuntai()
 	{
 		if (bdis1 != null)
 		{
@@ -180,7 +180,7 @@ public class CarWheel : MonoBehaviour
 		}
 	}
 
-	public override void setIconGaoMao()
+	public virtual void setIconGaoMao()
 	{
 		if (bdis1 != null)
 		{
@@ -209,7 +209,7 @@ public class CarWheel : MonoBehaviour
 		}
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

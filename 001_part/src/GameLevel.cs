@@ -161,7 +161,7 @@ public class GameLevel : MonoBehaviour
 		}
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

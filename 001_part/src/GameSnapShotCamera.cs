@@ -19,7 +19,7 @@ public class GameSnapShotCamera : MonoBehaviour
 
 	public RenderTexture car4snapshot;
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 		if (gameObject.camera)
 		{
@@ -28,11 +28,11 @@ public class GameSnapShotCamera : MonoBehaviour
 		}
 	}
 
-	public override void Start()
+	public virtual void Start()
 	{
 	}
 
-	public override bool TakeSnapshot(GameObject car, int index)
+	public virtual bool TakeSnapshot(GameObject car, int index)
 	{
 		RenderTexture texture = null;
 		Vector2 size = default(Vector2);
@@ -77,7 +77,7 @@ public class GameSnapShotCamera : MonoBehaviour
 		return false;
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

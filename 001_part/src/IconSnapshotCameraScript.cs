@@ -14,7 +14,7 @@ public class IconSnapshotCameraScript : MonoBehaviour
 
 	public GameObject shadow;
 
-	public override void Awake()
+	public virtual void Awake()
 	{
 		if (gameObject.camera)
 		{
@@ -23,11 +23,11 @@ public class IconSnapshotCameraScript : MonoBehaviour
 		}
 	}
 
-	public override void Start()
+	public virtual void Start()
 	{
 	}
 
-	public override bool TakeSnapshot(string filename, bool save)
+	public virtual bool TakeSnapshot(string filename, bool save)
 	{
 		Texture2D newSnapId = null;
 		RenderTexture texture = null;
@@ -54,7 +54,7 @@ public class IconSnapshotCameraScript : MonoBehaviour
 		return true;
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

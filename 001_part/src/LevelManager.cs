@@ -53,7 +53,7 @@ public class LevelManager : MonoBehaviour
 		return RuntimeServices.UnboxInt32(m_xps[level]);
 	}
 
-	public override void Main()
+	public virtual void Main()
 	{
 	}
 }

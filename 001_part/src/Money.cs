@@ -39,8 +39,13 @@ public class Money : MonoBehaviour{
             instance = this;
             UnityEngine.Object.DontDestroyOnLoad((this.gameObject));
         }
+        LevelManager.init();
+        DRCarInit.init();
         QuickRaceOppoentInit.init();
         StoryInit.init();
+        Racing.MyCarsManager.init();
+        QuickRaceBonus.Init();
+        GeneralStat.Load();
         sliver = PlayerPrefs.GetInt("sliver", 17000);
         coins = PlayerPrefs.GetInt("coins", 200);
         fuel = PlayerPrefs.GetInt("fuel", 10);

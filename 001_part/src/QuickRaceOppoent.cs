@@ -26,22 +26,22 @@ public class QuickRaceOppoent : MonoBehaviour{
 		}
 	}
 
-	public static System.Object getStoryOppoent(int level, float t) {
+	public static RealCar getStoryOppoent(int level, float t) {
 		var length = story_oppoents[level].length;
 		var i = UnityEngine.Random.Range(0, length);
 		for (var time = RuntimeServices.UnboxSingle(story_oppoents_time[level][i]); time < t; time = RuntimeServices.UnboxSingle(story_oppoents_time[level][i])) {
 			i = UnityEngine.Random.Range(0, length);
 		}
-		return story_oppoents[level][i];
+		return (RealCar)story_oppoents[level][i];
 	}
 
-	public static System.Object getOppoent(int level, int stage) 	{
+	public static RealCar getOppoent(int level, int stage) 	{
 		var key = (level - 1) * 3 + stage;
 		var length = oppoents[key].length;
 		var i = UnityEngine.Random.Range(0, length);
 		Debug.Log(" get Oppoent " + level + " " + stage + " " + length + " " + i);
 		Debug.Log("........................................... get oppentent " + key);
-		return oppoents[key][i];
+		return (RealCar)oppoents[key][i];
 	}
 
 	public static void addOppoent (int level, int stage, int carindex, int skill, int i0, int i1, int i2, int i3, int i4, int i5, float t)	{

@@ -391,3 +391,67 @@ public class MessageThrottleUp : Message
 	{
 	}
 }
+[Serializable]
+public class MessageBack : Message
+{
+	public int index;
+
+	public MessageBack(int i)
+		: base("Back")
+	{
+		index = i;
+	}
+}
+[Serializable]
+public class MessageChangeCar : Message
+{
+	public RealCar car;
+
+	public bool isanimation;
+
+	public MessageChangeCar(RealCar c, bool ia)
+		: base("ChangeCar")
+	{
+		car = c;
+		isanimation = ia;
+	}
+}
+[Serializable]
+public class MessagePurchaseSucced : Message
+{
+	public string id;
+
+	public MessagePurchaseSucced(string i)
+		: base("PurchaseSucced")
+	{
+		id = i;
+	}
+}
+[Serializable]
+public class MessageReachEndLine : Message
+{
+	public bool win;
+
+	public bool isfinishgame;
+
+	public bool iscrash;
+
+	public MessageReachEndLine(bool w, bool f, bool c)
+		: base("ReachEndLine")
+	{
+		win = w;
+		isfinishgame = f;
+		iscrash = c;
+	}
+}
+[Serializable]
+public class MessageWinLose : Message
+{
+	public bool win;
+
+	public MessageWinLose(bool w)
+		: base("WinLose")
+	{
+		win = w;
+	}
+}

@@ -1,0 +1,21 @@
+using System;
+
+/// <summary>
+/// The parts name one race kind by several names; each extra name is an alias of the fullest.
+/// ML, TimeTrial, RaceGame and GAMETYPE_RACE are names the parts give the drag race; SE is the
+/// timed tutorial race.
+/// </summary>
+[Serializable]
+public enum GameType
+{
+	DRAG,
+	TIME,
+	FightGame,
+	Drag = DRAG,
+	RaceGame = DRAG,
+	GAMETYPE_RACE = DRAG,
+	ML = DRAG,
+	TimeTrial = DRAG,
+	Time = TIME,
+	SE = TIME
+}

@@ -1,0 +1,12 @@
+using System;
+
+[Serializable]
+public enum UpgradType
+{
+	ENGINE,
+	TURBO,
+	INTAKE,
+	BODY,
+	TIRES,
+	NITOUS
+}

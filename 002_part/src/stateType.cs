@@ -1,0 +1,11 @@
+using System;
+
+[Serializable]
+public enum stateType
+{
+	Showing,
+	Idel,
+	Following,
+	PaningOut,
+	Finished
+}

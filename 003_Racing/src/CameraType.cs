@@ -1,0 +1,8 @@
+namespace Racing
+{
+	public enum CameraType
+	{
+		Follow,
+		First
+	}
+}
