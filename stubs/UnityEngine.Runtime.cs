@@ -4,9 +4,9 @@
 // clicks) and prints the screen. Headless: no renderer, physics or audio output.
 //
 // Scene and prefab files hold one object a line:
-//     [-]path[ @x,y,z][: Component, Component(field=path, field=, number=1.5)]
-// "-" makes the object start inactive, "@" sets its local position. In a prefab, paths are
-// relative to the prefab and "." is its root.
+//     [-]path[ @x,y,z][ #tag][: Component, Component(field=path, field=, number=1.5)]
+// "-" makes the object start inactive, "@" sets its local position, "#" its tag. In a prefab,
+// paths are relative to the prefab and "." is its root.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -532,16 +532,19 @@ namespace UnityEngine
 			return c ?? Attach(go, type, go.isPlaceholder && depth < 4, depth + 1, made, scene);
 		}
 
+		/// <summary>The object of that name below go, nearest first, or a new placeholder child.</summary>
 		private static GameObject Child(GameObject go, string name)
 		{
-			Transform t = go.transform.children.FirstOrDefault(c => c.owner.name == name && !c.destroyed);
-			return t != null ? t.owner : MakePath(go, name, go.isAsset);
+			GameObject found = Subtree(go, false).Skip(1).Where(o => o.name == name && !o.destroyed)
+				.OrderBy(o => o.path.Count(ch => ch == '/')).FirstOrDefault();
+			return found ?? MakePath(go, name, go.isAsset);
 		}
 
 		/// <summary>
 		/// Fills the serialized fields: "(field=path)" gives that object, "(field=)" leaves the field
 		/// empty, a field whose component type a line adds gets that component, and any other
-		/// reference gets a placeholder child named after the field. Arrays get one element.
+		/// reference gets the object named after the field below the component's object, made as a
+		/// placeholder child if there is none. Arrays get one element.
 		/// </summary>
 		private static void Fill(Component c, Dictionary<string, string> given, List<Component> scene, int depth, List<Component> made, Func<string, GameObject> resolve)
 		{
@@ -613,11 +616,13 @@ namespace UnityEngine
 				int colon = line.IndexOf(':');
 				string head = (colon < 0 ? line : line.Substring(0, colon)).Trim();
 				string rest = colon < 0 ? "" : line.Substring(colon + 1);
-				string[] at = head.Split('@');
-				GameObject go = resolve(at[0].Trim());
-				if (at.Length > 1)
+				string[] words = head.Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
+				GameObject go = resolve(words[0]);
+				foreach (string word in words.Skip(1))
 				{
-					float[] p = at[1].Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
+					if (word.StartsWith("#")) go.tag = word.Substring(1);
+					if (!word.StartsWith("@")) continue;
+					float[] p = word.Substring(1).Split(',').Select(x => float.Parse(x, CultureInfo.InvariantCulture)).ToArray();
 					go.transform.localPosition = new Vector3(p[0], p[1], p.Length > 2 ? p[2] : 0);
 				}
 				if (inactive) go.activeSelfFlag = false;
@@ -929,7 +934,8 @@ namespace UnityEngine
 			return !Application.quitting;
 		}
 
-		/// <summary>The screen: the scene, the child scene, then each active label, sprite and slider.</summary>
+		/// <summary>The screen: the scene, the child scene, then each active label, sprite (and how much of
+		/// it is filled, when not all) and slider.</summary>
 		public static string Screenshot()
 		{
 			StringBuilder sb = new StringBuilder();
@@ -941,7 +947,13 @@ namespace UnityEngine
 					{
 						if (c.destroyed || (c is Behaviour && !((Behaviour)c).enabledFlag)) continue;
 						if (c is UILabel) sb.Append("label  ").Append(go.path).Append(": ").Append(((UILabel)c).text).Append('\n');
-						else if (c is UISprite) sb.Append("sprite ").Append(go.path).Append(": ").Append(((UISprite)c).spriteName).Append('\n');
+						else if (c is UISprite)
+						{
+							UISprite sprite = (UISprite)c;
+							sb.Append("sprite ").Append(go.path).Append(": ").Append(sprite.spriteName);
+							if (sprite.fillAmount < 1) sb.Append(" (filled ").Append(sprite.fillAmount.ToString("0.##", CultureInfo.InvariantCulture)).Append(')');
+							sb.Append('\n');
+						}
 						else if (c is UISlider) sb.Append("slider ").Append(go.path).Append(": ").Append(((UISlider)c).sliderValue.ToString("0.###", CultureInfo.InvariantCulture)).Append('\n');
 					}
 			return sb.ToString();

@@ -40,3 +40,32 @@ public sealed class Game : IDisposable
 		Headless.Reset();
 	}
 }
+
+/// <summary>What a player does, in commands.</summary>
+public static class Play
+{
+	/// <summary>From a new game: closes the welcome, buys the first level-1 car and goes to the garage.</summary>
+	public const string BuyFirstCar = "wait 1\nclick button3\nclick buyButtons\nclick button2\nwait 1";
+
+	/// <summary>Starts a race in the race scene: tap, then a launch in the green window.</summary>
+	public const string Launch = "tap 100 100\nwait 0.5\npress throttle\nrelease throttle\nwait 2\npress throttle";
+
+	/// <summary>The player's car in the race.</summary>
+	public static DaySceneVechile Car()
+	{
+		return UnityEngine.GameObject.Find("playerCar").GetComponent<DaySceneVechile>();
+	}
+
+	/// <summary>Drives to the line, shifting up as the shift lights turn green, or never.</summary>
+	public static void Drive(Game game, bool shift)
+	{
+		DaySceneVechile car = Car();
+		for (int i = 0; i < 5000 && !car.reachFirstLine && !car.sendReachEndLine; i++)
+		{
+			if (shift && car.gear > 0 && car.gear < car.gears.Length && car.rpm >= car.optimalShiftRPMlower[car.gear - 1])
+				game.Run("drag shift 0 70\nrelease shift");
+			else
+				game.Run("wait 0.02");
+		}
+	}
+}

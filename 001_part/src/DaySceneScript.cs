@@ -496,7 +496,7 @@ public class DaySceneScript : MonoBehaviour
 		i = 0;
 		for(i = 0; i < streetCars.Count; i++)
 		{
-			if(streetCars[i].pos.z < playerV.model.position.z - 200 || streetCars[i].pos.z > 7000)
+			if(streetCars[i].car != null && (streetCars[i].pos.z < playerV.model.position.z - 200 || streetCars[i].pos.z > 7000))
 			{
 				DestroyImmediate(streetCars[i].car.gameObject);
 				break;

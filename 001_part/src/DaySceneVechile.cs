@@ -77,6 +77,7 @@ public class DaySceneVechile : MonoBehaviour
 	private bool launchSpin;
 	private float shiftCut;
 	private float shiftAt;
+	private float limiterHold;
 	private Vector3 start;
 
 	/// <summary>Takes the car's figures from its RealCar, with its upgrade levels counted.</summary>
@@ -229,7 +230,7 @@ public class DaySceneVechile : MonoBehaviour
 		}
 		else
 		{
-			state = UnityEngine.Random.value < 0.2f + 0.7f * skill / 100f ? 2 : (UnityEngine.Random.value < 0.5f ? 1 : 0);
+			state = UnityEngine.Random.value < 0.1f + 0.85f * skill / 100f ? 2 : (UnityEngine.Random.value < 0.5f ? 1 : 0);
 			rpm = state == 2 ? maxTorqueRPM : (state == 1 ? maxTorqueRPM + 1500 : maxRPM);
 		}
 		pstart = state == 2;
@@ -310,28 +311,37 @@ public class DaySceneVechile : MonoBehaviour
 		braking = false;
 	}
 
-	/// <summary>Where a car driving itself shifts next: at the window, or early or late by skill.</summary>
+	/// <summary>
+	/// Where a car driving itself shifts next: in the window, or, the less skilled it is the more
+	/// often, early or late, after hanging on the rev limiter.
+	/// </summary>
 	private void PickShift()
 	{
 		float best = OptimalShift(gear - 1);
 		float r = UnityEngine.Random.value;
-		if (r < 0.2f + 0.7f * skill / 100f)
+		shiftAt = best;
+		limiterHold = 0;
+		if (r >= 0.1f + 0.85f * skill / 100f)
 		{
-			shiftAt = best;
-		}
-		else if (r < 0.6f + 0.4f * skill / 100f)
-		{
-			shiftAt = best - UnityEngine.Random.Range(500f, 1200f);
-		}
-		else
-		{
-			shiftAt = maxRPM;
+			if (UnityEngine.Random.value < 0.5f)
+			{
+				shiftAt = best - UnityEngine.Random.Range(1000f, 2500f);
+			}
+			else
+			{
+				shiftAt = maxRPM;
+				limiterHold = UnityEngine.Random.Range(0.5f, 1.5f);
+			}
 		}
 	}
 
-	private void Drive()
+	private void Drive(float dt)
 	{
-		if (gear < gears.Length && rpm >= shiftAt - 1)
+		if (rpm >= maxRPM)
+		{
+			limiterHold -= dt;
+		}
+		if (gear < gears.Length && rpm >= shiftAt - 1 && limiterHold <= 0)
 		{
 			UpShift();
 		}
@@ -358,7 +368,7 @@ public class DaySceneVechile : MonoBehaviour
 		time += dt;
 		if (!isPlayer || simulating)
 		{
-			Drive();
+			Drive(dt);
 		}
 		float ratio = gears[gear - 1] * finalRatio;
 		float wheelRPM = v / wheelRadius * ratio * 60f / (2f * Mathf.PI);

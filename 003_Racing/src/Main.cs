@@ -576,6 +576,7 @@ public class Main : MonoBehaviour {
 		
 		gametype = GameType.Drag;
 		racetype = RACETYPE.ONLINE;
+		getQuickRaceOpp(MyCarsManager.getMyCar().level,(int)difficulttype-1);
 		
 		resetInfo();
 	}
@@ -592,6 +593,7 @@ public class Main : MonoBehaviour {
 			timeLabelTime.text = ""+(Mathf.Floor(targetTime*100)/100.0).ToString("F2");
 		}else if(go==rookieButtonOnline){
 			difficulttype = DifficultType.rookie;
+			getQuickRaceOpp(mylevel,0);
 			desc.text = "Race against a weak opponent with a car of your level. Choose between 1/4 and 1/2 mile using the switch above.";
 			
 			
@@ -613,6 +615,7 @@ public class Main : MonoBehaviour {
 		}
 		else if(go==amateurButtonOnline){
 			difficulttype = DifficultType.amateur;
+			getQuickRaceOpp(mylevel,1);
 			desc.text = "Race against an average opponent with a car of your level.";
 			
 			
@@ -633,6 +636,7 @@ public class Main : MonoBehaviour {
 			
 		}else if(go==proButtonOnline){
 			difficulttype = DifficultType.pro;
+			getQuickRaceOpp(mylevel,2);
 			desc.text = "Race against a stronger opponent with a car of your level.";
 			
 			
