@@ -11,7 +11,7 @@ public static class Program
 	{
 		TextWriter screen = Console.Out;
 		Console.SetOut(Console.Error);
-		Headless.childScene = () => Global.currentScene().ToString();
+		Headless.childScene = () => Global.currentScene();
 		Headless.Start("Garage");
 		Headless.Run(Console.In, screen);
 	}

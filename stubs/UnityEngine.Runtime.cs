@@ -31,7 +31,7 @@ namespace UnityEngine
 		internal static string pendingLevel;
 
 		/// <summary>What "show" prints as the current child scene; the start sets it.</summary>
-		public static Func<string> childScene = () => "";
+		public static Func<object> childScene = () => "";
 
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
@@ -479,20 +479,24 @@ namespace UnityEngine
 			return at;
 		}
 
-		/// <summary>Finds or makes (as placeholders) the objects along path, under root or among the scene's roots.</summary>
-		private static GameObject MakePath(GameObject root, string path, bool asset)
+		/// <summary>
+		/// Finds or makes (as placeholders) the objects along path, under root or among the roots
+		/// (among those in scene, when it is given: the objects that a scene being loaded has made).
+		/// </summary>
+		private static GameObject MakePath(GameObject root, string path, bool asset, HashSet<GameObject> scene = null)
 		{
 			GameObject at = root;
 			foreach (string part in path.Split('/'))
 			{
 				if (part == "." || part.Length == 0) continue;
 				GameObject next = at == null
-					? Live().FirstOrDefault(o => o.transform.parentTransform == null && o.name == part)
+					? Live().FirstOrDefault(o => o.transform.parentTransform == null && o.name == part && (scene == null || scene.Contains(o)))
 					: at.transform.children.Select(c => c.owner).FirstOrDefault(o => o.name == part && !o.destroyed);
 				if (next == null)
 				{
 					next = new GameObject(part, true, asset);
 					if (at != null) SetParent(next.transform, at.transform);
+					else if (scene != null) scene.Add(next);
 				}
 				at = next;
 			}
@@ -606,7 +610,8 @@ namespace UnityEngine
 			List<Component> made = new List<Component>();
 			List<Component> lineComponents = new List<Component>();
 			List<KeyValuePair<Component, Dictionary<string, string>>> given = new List<KeyValuePair<Component, Dictionary<string, string>>>();
-			Func<string, GameObject> resolve = p => p == "." ? root : MakePath(root, p, root != null && root.isAsset);
+			HashSet<GameObject> scene = new HashSet<GameObject>();
+			Func<string, GameObject> resolve = p => p == "." ? root : MakePath(root, p, root != null && root.isAsset, scene);
 			foreach (string raw in lines)
 			{
 				string line = raw.Trim();
@@ -934,17 +939,28 @@ namespace UnityEngine
 			return !Application.quitting;
 		}
 
+		/// <summary>A bar moved off the 480 pixels high screen, as hidden bars are.</summary>
+		private static bool OffScreen(GameObject go)
+		{
+			float y = 0;
+			for (Transform t = go.transform; t != null; t = t.parentTransform) y += t.localPosition.y;
+			return Math.Abs(y) > 300;
+		}
+
 		/// <summary>The screen: the scene, the child scene, then each active label, sprite (and how much of
 		/// it is filled, when not all) and slider.</summary>
 		public static string Screenshot()
 		{
 			StringBuilder sb = new StringBuilder();
 			sb.Append("scene: ").Append(Application.loadedLevelName).Append('\n');
-			sb.Append("child: ").Append(childScene()).Append('\n');
+			object child = childScene();
+			if (child is Enum) child = child.GetType().GetFields(BindingFlags.Public | BindingFlags.Static).First(f => f.GetValue(null).Equals(child)).Name;
+			sb.Append("child: ").Append(child).Append('\n');
 			foreach (GameObject root in Live().Where(o => o.transform.parentTransform == null && o.activeInHierarchy))
 				foreach (GameObject go in Subtree(root, true))
 					foreach (Component c in go.components)
 					{
+						if (OffScreen(go)) break;
 						if (c.destroyed || (c is Behaviour && !((Behaviour)c).enabledFlag)) continue;
 						if (c is UILabel) sb.Append("label  ").Append(go.path).Append(": ").Append(((UILabel)c).text).Append('\n');
 						else if (c is UISprite)

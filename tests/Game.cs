@@ -20,7 +20,7 @@ public sealed class Game : IDisposable
 		Headless.Reset();
 		Global.scenes.Clear();
 		Global.isAnimation = false;
-		Headless.childScene = () => Global.currentScene().ToString();
+		Headless.childScene = () => Global.currentScene();
 		Headless.Start("Garage");
 	}
 

@@ -15,11 +15,12 @@ public class RaceTests
 			Play.Drive(game, true);
 			int cash = Money.getSliver();
 			string screen = game.Run("wait 12\nshow");
-			Assert.Contains("child: ChildScene_RaceResult", screen);
+			Assert.Contains("child: Finish", screen);
 			Assert.Equal(4, GameInfo.results.Count);
 			Assert.All(GameInfo.results, r => Assert.True(r.finishtime > 5));
 			Assert.Contains("car2NameValue: You", screen);
 			Assert.True(GameInfo.results[1].shifttimes >= 3);
+			Assert.Equal(GameInfo.results[1].shifttimes, GeneralStat.totalperfectshift);
 			int bonus = int.Parse(GameObject.Find("totalSliverBonusValue").GetComponent<UILabel>().text);
 			Assert.True(bonus > 0);
 			Assert.Equal(cash + bonus, Money.getSliver());

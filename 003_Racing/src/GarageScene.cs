@@ -209,6 +209,10 @@ namespace Racing
 			Messenger.instance.Listen ("SellCar", gameObject);			
 			
 			topBar=GameObject.Find("UI/Camera/Top");
+			garage= GameObject.Find("garage");
+			snapshotCameraGameObject = GameObject.Find("snapShotcamera");
+			snapshotCameraScript = (SnapshotCameraScript)snapshotCameraGameObject.GetComponent( "SnapshotCameraScript" );
+			snapshotCamera=(Camera)(snapshotCameraGameObject.gameObject.GetComponent("Camera"));
 			
 			// With no car owned there is nothing to show, so the game goes straight to the dealer.
 			if(MyCarsManager.getCarNumber()==0){
@@ -238,12 +242,6 @@ namespace Racing
 				
 					
 					
-					garage= GameObject.Find("garage");
-				
-				
-					snapshotCameraGameObject = GameObject.Find("snapShotcamera");
-					snapshotCameraScript = (SnapshotCameraScript)snapshotCameraGameObject.GetComponent( "SnapshotCameraScript" );
-					snapshotCamera=(Camera)(snapshotCameraGameObject.gameObject.GetComponent("Camera"));
 					Debug.Log("............................................. " + Application.persistentDataPath);
 					
 					snapshot();
@@ -503,6 +501,7 @@ namespace Racing
 			SoundManager.instance.PlayClick();
 			
 			if(MyCarsManager.getMyCar().car.canChangeColor()){
+				paintIndex=MyCarsManager.getMyCar().getColorIndex();
 				Global.addScene(Global.ChildScene.PaintScene);
 				
 				TweenPosition ta=TweenPosition.Begin(bottomBar,0.6f,new Vector3(0,0,0));
@@ -689,7 +688,7 @@ namespace Racing
 			if(Global.currentScene()==Global.ChildScene.MyCarsScene){
 				infoPanel.active=true;
 				selectCarButton.active=true;
-				sellCarButton.active=true;
+				sellCarButton.active=MyCarsManager.getCarNumber()>1;
 			}else if(Global.currentScene()==Global.ChildScene.PaintScene){
 				
 				paintSelectButton.active=true;
@@ -1094,7 +1093,7 @@ namespace Racing
 		
 		void sellButtonClick(GameObject go){
 			SoundManager.instance.PlayClick();
-			if(MyCarsManager.getCarNumber()==0){
+			if(MyCarsManager.getCarNumber()<=1){
 				return;	
 			}
 			RealCar car=MyCarsManager.getCar(screenCarid);
@@ -1117,8 +1116,8 @@ namespace Racing
 		
 		void paintSelectButtonClick(GameObject go){
 			SoundManager.instance.PlayClick();
-			// This saves the last tapped swatch. If nothing was tapped, paintIndex still holds its
-			// earlier value (0 at first).
+			// This saves the last tapped swatch. If nothing was tapped, paintIndex still holds the
+			// car's colour, set when the paint view opened.
 			MyCarsManager.getMyCar().color=paintIndex;
 			MyCarsManager.saveCarInfo();
 			StartCoroutine(back());

@@ -509,7 +509,7 @@ namespace Racing
 				GeneralStat.totalmiles+=1.0f;
 			}
 			
-			GeneralStat.totalperfectshift+=GameInfo.result.shifttimes;
+			GeneralStat.totalperfectshift+=(GameInfo.gametype==GameType.GAMETYPE_RACE)?GameInfo.results[GameInfo.mycarindex].shifttimes:GameInfo.result.shifttimes;
 			GeneralStat.totalcashearned+=this.bonusTotalCash;
 			GeneralStat.totalcoinsearned+=this.bonusCoins;
 			

@@ -98,6 +98,7 @@ namespace Racing
 				updateView ();
 			}else if (Global.currentScene () == Global.ChildScene.PROFILE|| Global.currentScene () == Global.ChildScene.SETTING) {
 				profileAndSettings.active = false;
+				Global.popScene ();
 			} else {
 				new MessageBack (0);
 			}
