@@ -10,12 +10,17 @@ using Xunit;
 public sealed class Game : IDisposable
 {
 	public readonly string save = Path.Combine(Path.GetTempPath(), "racing-test-" + Guid.NewGuid().ToString("N"));
+	public readonly StringWriter log = new StringWriter();
+	private readonly TextWriter error = Console.Error;
 
-	/// <summary>A new game on an empty save folder, or on the folder of an earlier one.</summary>
-	public Game(string folder = null)
+	/// <summary>A new game on an empty save folder, or on the folder of an earlier one, whose
+	/// saved values can be given in the form of the save file: "key TAB type TAB value" lines.</summary>
+	public Game(string folder = null, string prefs = null)
 	{
 		if (folder != null) save = folder;
 		Directory.CreateDirectory(save);
+		if (prefs != null) File.AppendAllText(Path.Combine(save, "prefs"), prefs);
+		Console.SetError(log);
 		Environment.SetEnvironmentVariable("RACING_SAVE_DIR", save);
 		Headless.Reset();
 		Global.scenes.Clear();
@@ -38,6 +43,7 @@ public sealed class Game : IDisposable
 	{
 		PlayerPrefs.Save();
 		Headless.Reset();
+		Console.SetError(error);
 	}
 }
 
