@@ -512,20 +512,16 @@ namespace UnityEngine
 
 		private static bool Serialized(FieldInfo f, bool stub)
 		{
-			if (f.IsStatic || f.IsInitOnly || f.IsNotSerialized || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
+			if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
 			return stub || f.IsPublic || f.IsDefined(typeof(SerializeField), false);
 		}
 
-		private static IEnumerable<FieldInfo> Fields(Type type, bool gameOnly)
+		/// <summary>The fields a prefab holds: the game's public or [SerializeField] ones, and a stand-in's state.</summary>
+		private static IEnumerable<FieldInfo> Fields(Type type)
 		{
-			Assembly stubs = typeof(Headless).Assembly;
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
-			{
-				bool stub = t.Assembly == stubs;
-				if (stub && gameOnly) continue;
 				foreach (FieldInfo f in t.GetFields(Members))
-					if (Serialized(f, stub)) yield return f;
-			}
+					if (Serialized(f, t.Assembly == typeof(Headless).Assembly)) yield return f;
 		}
 
 		private static object ValueFor(GameObject go, Type type, int depth, List<Component> made, List<Component> scene)
@@ -553,7 +549,7 @@ namespace UnityEngine
 		private static void Fill(Component c, Dictionary<string, string> given, List<Component> scene, int depth, List<Component> made, Func<string, GameObject> resolve)
 		{
 			Assembly stubs = typeof(Headless).Assembly;
-			foreach (FieldInfo f in Fields(c.GetType(), false))
+			foreach (FieldInfo f in Fields(c.GetType()))
 			{
 				Type ft = f.FieldType;
 				Type et = ft.IsArray ? ft.GetElementType() : ft;
@@ -782,7 +778,7 @@ namespace UnityEngine
 
 		private static void CopyFields(Component from, Component to, Dictionary<object, object> map)
 		{
-			foreach (FieldInfo f in Fields(from.GetType(), false)) f.SetValue(to, Remap(f.GetValue(from), map));
+			foreach (FieldInfo f in Fields(from.GetType())) f.SetValue(to, Remap(f.GetValue(from), map));
 		}
 
 		// ---------------------------------------------------------------- the device and the screen

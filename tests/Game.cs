@@ -2,6 +2,8 @@
 // through the command reader as a player would.
 using System;
 using System.IO;
+using System.Reflection;
+using Racing;
 using UnityEngine;
 using Xunit;
 
@@ -23,6 +25,10 @@ public sealed class Game : IDisposable
 		Console.SetError(log);
 		Environment.SetEnvironmentVariable("RACING_SAVE_DIR", save);
 		Headless.Reset();
+		// Statics that the game's start-up leaves as they were when there is no car yet.
+		BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Static;
+		typeof(MyCarsManager).GetField("myCar", hidden).SetValue(null, null);
+		typeof(MyCarsManager).GetField("myCarIndex", hidden).SetValue(null, 0);
 		Global.scenes.Clear();
 		Global.isAnimation = false;
 		Headless.childScene = () => Global.currentScene();
