@@ -650,11 +650,12 @@ namespace UnityEngine
 			return made;
 		}
 
-		/// <summary>Loads the first scene at once, without waiting for a frame.</summary>
+		/// <summary>Loads the first scene and runs its first frame, before any input comes.</summary>
 		public static void Start(string scene)
 		{
 			pendingLevel = scene;
 			LoadLevelNow();
+			Frame();
 		}
 
 		private static void LoadLevelNow()

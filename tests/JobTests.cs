@@ -221,9 +221,11 @@ public class JobTests
 	[Fact]
 	public void TheFirstCarsRaceButtonRunsTheTutorialRace()
 	{
-		using (Game game = new Game())
+		using (Game game = new Game(null, "sliver\ti\t20000\n"))
 		{
-			Assert.Contains("title: take-it-to-the-track", game.Run(Play.BuyFirstCar + "\nshow"));
+			string garage = game.Run("wait 1\nclick button3\nclick cd1\nwait 1\nclick buyButtons\nclick button2\nwait 1\nshow");
+			Assert.Contains("title: take-it-to-the-track", garage);
+			Assert.Contains("This Sedan is now yours", garage);
 			game.Run("click button3\nwait 1");
 			Assert.Equal(RACETYPE.TUTORIAL, GameInfo.racetype);
 			Assert.Equal(60, GameInfo.targetTime);

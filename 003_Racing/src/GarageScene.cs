@@ -253,7 +253,7 @@ namespace Racing
 			// The garage tutorial is shown only to a player with exactly one car who has not
 			// finished the tutorial.
 			if(MyCarsManager.getCarNumber()==1 && !Money.hasFinishTutroial()){
-				new MessageShowDialog(DialogType.tutor_garage);
+				new MessageShowDialog(DialogType.tutor_garage, MyCarsManager.getMyCar().index);
 			}
 		}
 		
