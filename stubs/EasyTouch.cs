@@ -7,7 +7,6 @@ using UnityEngine;
 public class Gesture
 {
 	public Vector2 position;
-	public Vector2 startPosition;
 	public Vector2 deltaPosition;
 	public float actionTime;
 }
@@ -43,7 +42,6 @@ public class EasyTouch : MonoBehaviour
 			start = t.position;
 			startTime = Time.realtimeSinceStartup;
 		}
-		g.startPosition = start;
 		g.actionTime = Time.realtimeSinceStartup - startTime;
 		if (t.phase == TouchPhase.Began)
 		{

@@ -36,8 +36,6 @@ namespace UnityEngine
 
 		public static void Destroy(Object o) { Headless.DestroyLater(o); }
 
-		public static void Destroy(Object o, float t) { Headless.DestroyLater(o); }
-
 		public static void DestroyObject(Object o) { Headless.DestroyLater(o); }
 
 		public static void DestroyImmediate(Object o) { Headless.DestroyNow(o); }
@@ -162,13 +160,9 @@ namespace UnityEngine
 
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
-		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
-
 		public static GameObject Find(string name) { return Headless.Find(name); }
 
 		public static GameObject FindWithTag(string tag) { return Headless.FindWithTag(tag); }
-
-		public static GameObject FindGameObjectWithTag(string tag) { return Headless.FindWithTag(tag); }
 
 		/// <summary>The path from the root, as "UI/Camera/Top".</summary>
 		public string path
@@ -198,8 +192,6 @@ namespace UnityEngine
 		public Camera camera { get { return owner.camera; } }
 
 		public AudioSource audio { get { return owner.audio; } }
-
-		public Rigidbody rigidbody { get { return owner.rigidbody; } }
 
 		public T GetComponent<T>() where T : Component { return owner.GetComponent<T>(); }
 
@@ -235,8 +227,6 @@ namespace UnityEngine
 		/// <summary>Starts the named method; one that does not return an IEnumerator is just called.</summary>
 		public Coroutine StartCoroutine(string methodName) { return Headless.StartCoroutine(this, methodName); }
 
-		public void StopAllCoroutines() { Headless.StopCoroutines(this); }
-
 		public static void print(object message) { Debug.Log(message); }
 	}
 
@@ -262,10 +252,6 @@ namespace UnityEngine
 		}
 
 		public Transform root { get { Transform t = this; while (t.parentTransform != null) t = t.parentTransform; return t; } }
-
-		public int childCount { get { return children.Count; } }
-
-		public Transform GetChild(int i) { return children[i]; }
 
 		public Vector3 lossyScale
 		{
@@ -298,8 +284,6 @@ namespace UnityEngine
 
 		public Vector3 up { get { return rotation * Vector3.up; } }
 
-		public Vector3 right { get { return rotation * Vector3.right; } }
-
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
@@ -313,8 +297,6 @@ namespace UnityEngine
 			Vector3 d = worldPosition - position;
 			if (d.magnitude > 1e-5f) rotation = Quaternion.LookRotation(d, worldUp);
 		}
-
-		public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
 
 		public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 

@@ -106,7 +106,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
-		public void Apply() { }
 
 		/// <summary>A blank (transparent) image of this size: nothing is rendered here.</summary>
 		public byte[] EncodeToPNG()
@@ -213,7 +212,6 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public int fingerId;
 		public Vector2 position, deltaPosition;
 		public TouchPhase phase;
 	}
@@ -229,8 +227,6 @@ namespace UnityEngine
 		public static Touch GetTouch(int i) { return touch; }
 		public static bool anyKey { get { return keyUp != KeyCode.None; } }
 		public static bool GetKeyUp(KeyCode key) { return keyUp == key; }
-		public static bool GetKeyDown(KeyCode key) { return keyUp == key; }
-		public static bool GetKey(KeyCode key) { return keyUp == key; }
 	}
 
 	public static class Application
@@ -301,13 +297,8 @@ namespace UnityEngine
 		internal static void Forget() { values = null; }
 
 		public static bool HasKey(string key) { return Values.ContainsKey(key); }
-		public static void DeleteKey(string key) { Values.Remove(key); }
-		public static void DeleteAll() { Values.Clear(); }
-		public static int GetInt(string key) { return GetInt(key, 0); }
 		public static int GetInt(string key, int d) { object v; return Values.TryGetValue(key, out v) && v is int ? (int)v : d; }
-		public static float GetFloat(string key) { return GetFloat(key, 0); }
 		public static float GetFloat(string key, float d) { object v; return Values.TryGetValue(key, out v) && v is float ? (float)v : d; }
-		public static string GetString(string key) { return GetString(key, ""); }
 		public static string GetString(string key, string d) { object v; return Values.TryGetValue(key, out v) && v is string ? (string)v : d; }
 		public static void SetInt(string key, int v) { Values[key] = v; }
 		public static void SetFloat(string key, float v) { Values[key] = v; }
@@ -335,11 +326,10 @@ namespace UnityEngine
 		public static void SetGlobalFloat(string name, float value) { }
 	}
 
+	/// <summary>Nothing is drawn, so a quality level changes nothing.</summary>
 	public static class QualitySettings
 	{
-		private static int level = 2;
-		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { level = index; }
-		public static int GetQualityLevel() { return level; }
+		public static void SetQualityLevel(int index, bool applyExpensiveChanges) { }
 	}
 
 	public static class Handheld

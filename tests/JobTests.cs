@@ -193,7 +193,7 @@ public class JobTests
 		{
 			game.Run(Play.BuyFirstCar + "\nclick settingsButton\nwait 0.5\nclick MusicToggle\nclick lowButton\nwait 3");
 			Assert.False(SoundManager.instance.bgmSource.isPlaying);
-			Assert.Equal(0, PlayerPrefs.GetInt("visual"));
+			Assert.Equal(0, PlayerPrefs.GetInt("visual", 2));
 			game.Run("click MusicToggle\nwait 0.5");
 			Assert.True(SoundManager.instance.bgmSource.isPlaying);
 			game.Run("click backButton\nwait 0.5");

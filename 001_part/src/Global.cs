@@ -147,7 +147,7 @@ public class Global
 		Color from1 = material.GetColor("_MainColor");
 		Color from2 = material.GetColor("_SecondColor");
 		float tp = 0;
-		while (tp < time && car != null)
+		while (tp < time)
 		{
 			tp += Time.deltaTime;
 			material.SetColor("_MainColor", Color.Lerp(from1, c1, tp / time));
