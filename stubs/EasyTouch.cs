@@ -7,7 +7,6 @@ using UnityEngine;
 public class Gesture
 {
 	public Vector2 position;
-	public Vector2 deltaPosition;
 	public float actionTime;
 }
 
@@ -36,7 +35,6 @@ public class EasyTouch : MonoBehaviour
 		Touch t = Input.GetTouch(0);
 		Gesture g = new Gesture();
 		g.position = t.position;
-		g.deltaPosition = t.deltaPosition;
 		if (t.phase == TouchPhase.Began)
 		{
 			start = t.position;

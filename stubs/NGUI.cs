@@ -1,5 +1,5 @@
 // Stand-in for the NGUI plug-in: widgets that keep their state (text, spriteName, fillAmount,
-// sliderValue, isChecked, depth, alpha), UIEventListener, which the command reader's click, press
+// sliderValue, isChecked, alpha), UIEventListener, which the command reader's click, press
 // and drag reach through the NGUI messages OnClick, OnPress and OnDrag, a grid that lays active
 // children out in a row, a centring list, and position and alpha tweens. Nothing is drawn.
 using System;
@@ -10,7 +10,6 @@ public class UIWidget : MonoBehaviour
 {
 	public enum Pivot { TopLeft, Top, TopRight, Left, Center, Right, BottomLeft, Bottom, BottomRight }
 
-	public int depth;
 	public float alpha = 1;
 	public Color color = Color.white;
 	public Pivot pivot = Pivot.Center;

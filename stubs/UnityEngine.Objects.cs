@@ -282,15 +282,11 @@ namespace UnityEngine
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
-		public Vector3 up { get { return rotation * Vector3.up; } }
-
 		public void Rotate(Vector3 eulers) { localRotation = localRotation * Quaternion.Euler(eulers); }
 
 		public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z)); }
 
 		public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
-
-		public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
 
 		public void LookAt(Vector3 worldPosition, Vector3 worldUp)
 		{
@@ -324,9 +320,6 @@ namespace UnityEngine
 		internal float seconds;
 		public WaitForSeconds(float seconds) { this.seconds = seconds; }
 	}
-
-	[AttributeUsage(AttributeTargets.Field)]
-	public sealed class SerializeField : Attribute { }
 
 	[AttributeUsage(AttributeTargets.Method)]
 	public sealed class ContextMenu : Attribute { public ContextMenu(string name) { } }

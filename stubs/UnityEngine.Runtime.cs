@@ -293,7 +293,6 @@ namespace UnityEngine
 			{
 				if (Input.touch.phase == TouchPhase.Ended) Input.touching = false;
 				else Input.touch.phase = TouchPhase.Stationary;
-				Input.touch.deltaPosition = new Vector2(0, 0);
 			}
 			Input.keyUp = KeyCode.None;
 		}
@@ -513,10 +512,10 @@ namespace UnityEngine
 		private static bool Serialized(FieldInfo f, bool stub)
 		{
 			if (f.IsStatic || f.IsInitOnly || f.IsDefined(typeof(NonSerializedAttribute), false) || typeof(Delegate).IsAssignableFrom(f.FieldType)) return false;
-			return stub || f.IsPublic || f.IsDefined(typeof(SerializeField), false);
+			return stub || f.IsPublic;
 		}
 
-		/// <summary>The fields a prefab holds: the game's public or [SerializeField] ones, and a stand-in's state.</summary>
+		/// <summary>The fields a prefab holds: the game's public ones, and a stand-in's state.</summary>
 		private static IEnumerable<FieldInfo> Fields(Type type)
 		{
 			for (Type t = type; t != null && t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
@@ -687,7 +686,7 @@ namespace UnityEngine
 			string stem = Path.GetFileName(path);
 			string file = Directory.Exists(dir) ? Directory.GetFiles(dir, stem + ".*").FirstOrDefault() : null;
 			string ext = file == null ? "" : Path.GetExtension(file).ToLowerInvariant();
-			if (ext == ".txt" || ext == ".xml" || ext == ".json")
+			if (ext == ".txt" || ext == ".xml")
 			{
 				TextAsset t = new TextAsset();
 				t.content = File.ReadAllText(file);
@@ -890,7 +889,7 @@ namespace UnityEngine
 					case "touch":
 						{
 							Vector2 p = new Vector2(float.Parse(w[1], ci), float.Parse(w[2], ci));
-							if (Input.touching) Input.touch = new Touch { position = p, deltaPosition = p - Input.touch.position, phase = TouchPhase.Moved };
+							if (Input.touching) Input.touch = new Touch { position = p, phase = TouchPhase.Moved };
 							else Input.touch = new Touch { position = p, phase = TouchPhase.Began };
 							Input.touching = true;
 							Frame();

@@ -25,7 +25,6 @@ namespace UnityEngine
 	public class Material : Object
 	{
 		private readonly Dictionary<string, Color> colors = new Dictionary<string, Color>();
-		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public void SetColor(string property, Color c) { colors[property] = c; }
 		public Color GetColor(string property) { Color c; return colors.TryGetValue(property, out c) ? c : Color.white; }
 	}
@@ -104,7 +103,6 @@ namespace UnityEngine
 	{
 		public Texture2D(int width, int height) { this.width = width; this.height = height; }
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
-		public void ReadPixels(Rect source, int destX, int destY) { }
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) { }
 
 		/// <summary>A blank (transparent) image of this size: nothing is rendered here.</summary>
@@ -170,7 +168,7 @@ namespace UnityEngine
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 
-	public enum KeyCode { None, Backspace, Tab, Return, Escape, Space, Menu, Home, UpArrow, DownArrow, LeftArrow, RightArrow }
+	public enum KeyCode { None, Escape }
 
 	public class AnimationCurve
 	{
@@ -187,7 +185,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Console.Error.WriteLine(message); }
-		public static void LogWarning(object message) { Console.Error.WriteLine("Warning: " + message); }
 		public static void LogError(object message) { Console.Error.WriteLine("Error: " + message); }
 		public static void LogException(Exception e) { Console.Error.WriteLine("Exception: " + e); }
 	}
@@ -212,7 +209,7 @@ namespace UnityEngine
 
 	public struct Touch
 	{
-		public Vector2 position, deltaPosition;
+		public Vector2 position;
 		public TouchPhase phase;
 	}
 

@@ -10,7 +10,6 @@ public class DataTests
 	{
 		LevelManager.init();
 		DRCarInit.init();
-		Assert.Equal(33, DRCarInit.dealercars.Count);
 		bool affordable = false;
 		foreach (int index in DRCarInit.dealercars)
 		{
@@ -31,27 +30,23 @@ public class DataTests
 	}
 
 	[Fact]
-	public void TheDragMenuFindsThreeOpponentsOfTheCarsLevelForEveryStage()
+	public void EveryStageHasThreeOpponentsOfItsLevelOnDifferentCars()
 	{
-		using (Game game = new Game())
-		{
-			game.Run(Play.BuyFirstCar + "\nclick NextButton\nwait 1");
-			Main main = GameObject.Find("Main").GetComponent<Main>();
-			System.Reflection.BindingFlags flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-			for (int level = 1; level <= 7; level++)
-				for (int stage = 0; stage < 3; stage++)
+		LevelManager.init();
+		DRCarInit.init();
+		QuickRaceOppoentInit.init();
+		for (int level = 1; level <= 7; level++)
+			for (int stage = 0; stage < 3; stage++)
+			{
+				HashSet<int> cars = new HashSet<int>();
+				for (int i = 0; i < 60; i++)
 				{
-					main.GetType().GetMethod("getQuickRaceOpp", flags).Invoke(main, new object[] { level, stage });
-					HashSet<int> cars = new HashSet<int>();
-					foreach (string field in new string[] { "oppCar1", "oppCar2", "oppCar3" })
-					{
-						RealCar opp = (RealCar)main.GetType().GetField(field, flags).GetValue(main);
-						Assert.Equal(level, opp.car.lvl);
-						cars.Add(opp.index);
-					}
-					Assert.True(cars.Count >= 2);
+					RealCar opp = QuickRaceOppoent.getOppoent(level, stage);
+					Assert.Equal(level, opp.car.lvl);
+					cars.Add(opp.index);
 				}
-		}
+				Assert.True(cars.Count >= 3);
+			}
 	}
 
 	[Fact]

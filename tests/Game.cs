@@ -59,6 +59,12 @@ public static class Play
 	/// <summary>From a new game: closes the welcome, buys the first level-1 car and goes to the garage.</summary>
 	public const string BuyFirstCar = "wait 1\nclick button3\nclick buyButtons\nclick button2\nwait 1";
 
+	/// <summary>From a new game: buys the first car and starts a race of the race menu's mode button.</summary>
+	public static string Race(string mode)
+	{
+		return BuyFirstCar + "\nclick NextButton\nwait 1\nclick " + mode + "\nwait 0.2\nclick raceButton\nwait 1";
+	}
+
 	/// <summary>Starts a race in the race scene: tap, then a launch in the green window.</summary>
 	public const string Launch = "tap 100 100\nwait 0.5\npress throttle\nrelease throttle\nwait 2\npress throttle";
 

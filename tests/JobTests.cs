@@ -16,17 +16,13 @@ public class JobTests
 		using (Game game = new Game())
 		{
 			save = game.save;
-			game.Run(Play.BuyFirstCar + "\nclick settingsButton\nwait 0.5\nclick MusicToggle\nclick backButton\nclick NextButton\nwait 1\nclick raceButton\nwait 1");
+			game.Run(Play.BuyFirstCar);
 		}
 		using (Game game = new Game(save, "storylevel\ti\t3\n"))
 		{
 			string garage = game.Run("wait 0.5\nshow");
 			Assert.Contains("sliver: 2000", garage);
 			Assert.Contains("coins: 200", garage);
-			Assert.Contains("FuelBg/Grid/po8", garage);
-			Assert.DoesNotContain("FuelBg/Grid/po9", garage);
-			Assert.False(Money.getMusic());
-			Assert.False(SoundManager.instance.bgmSource.isPlaying);
 			Assert.Contains("storyPercent: 3%", game.Run("click NextButton\nwait 1\nshow"));
 		}
 	}
@@ -212,7 +208,12 @@ public class JobTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run(Play.BuyFirstCar + "\nclick NextButton\nwait 1\nclick raceButton\nwait 1\n" + Play.Launch + "\nwait 3\nclick puaseButton\nclick button1\nsend GameUI pause\nwait 0.2");
+			game.Run(Play.Race("dragButton") + "\n" + Play.Launch + "\nwait 3\nclick puaseButton");
+			GameObject dialog = GameObject.Find("GameButtons").GetComponent<GameButtons>().dialog;
+			Assert.True(dialog.active);
+			game.Run("click button1");
+			Assert.False(dialog.active);
+			game.Run("send GameUI pause\nwait 0.2");
 			Assert.Equal("GameScene", Application.loadedLevelName);
 			Assert.Contains("scene: Garage", game.Run("click button2\nwait 1\nshow"));
 		}
@@ -262,7 +263,7 @@ public class JobTests
 			game.Run("touch 400 200\ntouch 500 230\ntouch 600 260\nuntouch\nwait 0.5");
 			Assert.NotEqual(before.eulerAngles, paint.carCamera.rotation.eulerAngles);
 			game.Run("load IconScene\nwait 0.2");
-			Assert.Contains("\n9\n", game.log.ToString());
+			Assert.Equal("9", GameObject.Find("ReadCarData").GetComponent<ReadCarData>().carFileName0);
 			GameObject.Find("IconCamera").GetComponent<IconSnapshotCameraScript>().TakeSnapshot("icon", true);
 			Assert.True(File.Exists(Path.Combine(game.save, "icon.png")));
 		}

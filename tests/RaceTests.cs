@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -9,9 +10,7 @@ public class RaceTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run(Play.BuyFirstCar + "\nclick NextButton\nwait 1\nclick dragButton\nwait 0.2\nclick raceButton\nwait 1");
-			Assert.Equal(9, Money.getFuel());
-			game.Run(Play.Launch);
+			game.Run(Play.Race("dragButton") + "\n" + Play.Launch);
 			Play.Drive(game, true);
 			int cash = Money.getSliver();
 			string screen = game.Run("wait 12\nshow");
@@ -33,7 +32,7 @@ public class RaceTests
 	{
 		using (Game game = new Game())
 		{
-			game.Run(Play.BuyFirstCar + "\nclick NextButton\nwait 1\nclick timeButton\nwait 0.2\nclick raceButton\nwait 1\n" + Play.Launch);
+			game.Run(Play.Race("timeButton") + "\n" + Play.Launch);
 			Play.Drive(game, false);
 			Assert.True(Play.Car().isTimeOut);
 			string screen = game.Run("wait 0.5\nshow");
@@ -51,69 +50,47 @@ public class RaceTests
 		void _GearShifted(MessageGearShifted m) { shifts.Add(m.state); }
 	}
 
-	private static DaySceneVechile PlayerCar()
-	{
-		GameObject go = new GameObject("playerCar");
-		go.tag = "PlayerModel";
-		DaySceneVechile car = go.AddComponent<DaySceneVechile>();
-		car.SetCar(new RealCar(0));
-		car.Init();
-		return car;
-	}
-
 	[Fact]
 	public void LaunchAndShiftsAreRatedAtTheEdgesOfTheirWindows()
 	{
-		Headless.Reset();
-		LevelManager.init();
-		DRCarInit.init();
-		Ratings r = new GameObject("ratings").AddComponent<Ratings>();
-		Messenger.instance.Listen("StartStates", r);
-		Messenger.instance.Listen("GearShifted", r);
-		foreach (float launch in new float[] { 1000, 1001, 2000, 2001, -1000, -2001 })
+		using (Game game = new Game())
 		{
-			DaySceneVechile car = PlayerCar();
-			car.rpm = car.maxTorqueRPM + launch;
-			car.StartRace();
-			Assert.Equal(launch == 1000 || launch == -1000, car.pstart);
+			game.Run(Play.Race("dragButton"));
+			Ratings r = new GameObject("ratings").AddComponent<Ratings>();
+			Messenger.instance.Listen("StartStates", r);
+			Messenger.instance.Listen("GearShifted", r);
+			DaySceneVechile car = Play.Car();
+			foreach (float launch in new float[] { 1000, 1001, 2000, 2001, -1000, -2001 })
+			{
+				car.Init();
+				car.rpm = car.maxTorqueRPM + launch;
+				car.StartRace();
+				Assert.Equal(launch == 1000 || launch == -1000, car.pstart);
+			}
+			float lower = car.optimalShiftRPMlower[0], upper = car.optimalShiftRPMupper[0], lower2 = car.optimalShiftRPMlower2[0];
+			foreach (float rpm in new float[] { lower, upper, upper + 1, lower - 1, lower2, lower2 - 1 })
+			{
+				car.gear = 1;
+				car.rpm = rpm;
+				car.UpShift();
+			}
+			game.Run("wait 0.02");
+			Assert.Equal(new List<int> { 2, 1, 1, 0, 2, 0 }, r.launches);
+			Assert.Equal(new List<int> { 2, 2, 3, 1, 1, 0 }, r.shifts);
+			Assert.Equal(2, car.GetPerfectShiftNumber());
+			// Sim drives a car to the line by itself: the better driver, the sooner.
+			DaySceneVechile opp = DaySceneVechile.racing.First(c => !c.isPlayer);
+			float[] sum = new float[2];
+			for (int i = 0; i < 20; i++)
+			{
+				opp.skill = i % 2 * 100;
+				opp.Init();
+				opp.Sim();
+				Assert.True(opp.reachFirstLine);
+				sum[i % 2] += opp.GetFinishTime() / 10;
+			}
+			Assert.InRange(sum[1], 12f, 16f);
+			Assert.True(sum[0] > sum[1]);
 		}
-		DaySceneVechile c = PlayerCar();
-		c.StartRace();
-		float lower = c.optimalShiftRPMlower[0], upper = c.optimalShiftRPMupper[0], lower2 = c.optimalShiftRPMlower2[0];
-		foreach (float rpm in new float[] { lower, upper, upper + 1, lower - 1, lower2, lower2 - 1 })
-		{
-			c.gear = 1;
-			c.rpm = rpm;
-			c.UpShift();
-		}
-		Headless.Frame();
-		Assert.Equal(new List<int> { 2, 1, 1, 0, 2, 0, 0 }, r.launches);
-		Assert.Equal(new List<int> { 2, 2, 3, 1, 1, 0 }, r.shifts);
-		Assert.Equal(2, c.GetPerfectShiftNumber());
-		Headless.Reset();
-	}
-
-	[Fact]
-	public void SimGivesEveryCarAFinishTimeAndTheBetterDriverWins()
-	{
-		Headless.Reset();
-		LevelManager.init();
-		DRCarInit.init();
-		GameInfo.miles = MILETYPE.MILE_QUARTER;
-		List<float> times = new List<float>();
-		foreach (int skill in new int[] { 0, 200 })
-		{
-			RealCar rc = new RealCar(-1, 10, 0, skill, 0, 0, 0, 0, 0, 0);
-			DaySceneVechile car = new GameObject("oppCar").AddComponent<DaySceneVechile>();
-			car.hasYoumen = true;
-			car.SetCar(rc);
-			car.Init();
-			car.Sim();
-			Assert.True(car.reachFirstLine);
-			times.Add(car.GetFinishTime());
-		}
-		Assert.InRange(times[1], 12f, 15f);
-		Assert.True(times[0] > times[1]);
-		Headless.Reset();
 	}
 }

@@ -78,7 +78,6 @@ public partial class DRCarInit : MonoBehaviour {
         c.gold = gold;
         c.realcash = realcash;
         c.lvl = LevelManager.get_level_from_xp(realcash);
-        c.forceMultiplier = 1;
         c.minRPM = minRPM;
         c.maxRPM = maxRPM;
         c.maxTorque = maxTorque;
@@ -89,7 +88,6 @@ public partial class DRCarInit : MonoBehaviour {
         c.grip = grip;
         c.engineInertia = engineInertia;
         c.finalGearRatio = finalRatio;
-        c.finalRatio = finalRatio;
         c.gearNumber = gears.Length;
         float[] g = new float[8];
         System.Array.Copy(gears, g, gears.Length);

@@ -262,10 +262,7 @@ public class DaySceneVechile : MonoBehaviour
 		if (isPlayer && !simulating)
 		{
 			new MessageGearShifted(state);
-			if (SoundManager.instance)
-			{
-				SoundManager.instance.PlayUpshift();
-			}
+			SoundManager.instance.PlayUpshift();
 		}
 	}
 
@@ -280,10 +277,7 @@ public class DaySceneVechile : MonoBehaviour
 		if (isPlayer && !simulating)
 		{
 			new MessageGearShifted(0);
-			if (SoundManager.instance)
-			{
-				SoundManager.instance.PlayDownshift();
-			}
+			SoundManager.instance.PlayDownshift();
 		}
 	}
 
@@ -295,7 +289,7 @@ public class DaySceneVechile : MonoBehaviour
 		}
 		nitroAvailable = false;
 		nitroStartTime = time;
-		if (isPlayer && !simulating && SoundManager.instance)
+		if (isPlayer && !simulating)
 		{
 			SoundManager.instance.PlayNitro();
 		}
@@ -440,7 +434,7 @@ public class DaySceneVechile : MonoBehaviour
 		{
 			GameInfo.best12time = Mathf.Min(GameInfo.best12time, time);
 		}
-		if (spin != wheelSpin && SoundManager.instance)
+		if (spin != wheelSpin)
 		{
 			if (spin)
 			{
@@ -456,15 +450,8 @@ public class DaySceneVechile : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		if (gears == null)
-		{
-			return;
-		}
 		Step(Time.deltaTime);
-		if (model != null)
-		{
-			model.position = new Vector3(start.x + x, start.y, start.z + s);
-		}
+		model.position = new Vector3(start.x + x, start.y, start.z + s);
 	}
 
 	/// <summary>Drives an unfinished car to the line, by itself, so that it has a finish time.</summary>

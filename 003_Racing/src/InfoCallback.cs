@@ -52,10 +52,6 @@ namespace Racing
 
 		void _CarInfoUpgrade(MessageCarInfoUpgrade msg)
 		{
-			if (car == null)
-			{
-				return;
-			}
 			power.setValue(powerRate(car.power), powerRate(car.power + msg.power));
 			weight.setValue(weightRate(car.weight), weightRate(car.weight + msg.weight));
 			grip.setValue(gripRate(car.grip), gripRate(car.grip + msg.grip));

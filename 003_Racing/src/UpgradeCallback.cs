@@ -84,9 +84,6 @@ namespace Racing
 
 		void BuyClick(GameObject go)
 		{
-			if (MyCarsManager.getLevel(part) >= 5) {
-				return;
-			}
 			UpgradeItem item = MyCarsManager.getCarUpdateItem(part);
 			if (item.cash > Money.getSliver()) {
 				new MessageShowDialog(DialogType.NOT_ENOUGH_CASH_COINS, 0);
@@ -109,9 +106,6 @@ namespace Racing
 
 		void RemoveClick(GameObject go)
 		{
-			if (MyCarsManager.getLevel(part) == 0) {
-				return;
-			}
 			MyCarsManager.removeItem(part);
 			PlayerPrefs.Save();
 			SoundManager.instance.PlayDowngradeSound();
