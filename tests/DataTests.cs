@@ -57,6 +57,10 @@ public class DataTests
 			string dealer = game.Run("wait 1\nclick button3\nclick l3\nwait 1\nshow\nclick l1\nwait 1\nclick cd1\nwait 1\nshow");
 			Assert.Contains("nameLabel: " + DRCarManager.getCar(Global.getLevelCar(3)[0]).name, dealer);
 			Assert.Contains("nameLabel: Caddy Sedan", dealer);
+			// Full segments are drawn full, whatever the cars before filled.
+			string roadster = game.Run("click cd3\nwait 1\nshow");
+			Assert.Contains("weight/Grid/po10: up_yellow\n", roadster);
+			Assert.Contains("grip/Grid/po13: up_yellow\n", roadster);
 			Assert.Contains("desc: You are about to buy Caddy Coupe", game.Run("click cd0\nwait 1\nclick buyButtons\nshow"));
 			Assert.Contains("scene: Garage", game.Run("click button2\nwait 1\nshow"));
 			Assert.Equal(17000 - 15000, Money.getSliver());

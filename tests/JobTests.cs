@@ -59,17 +59,18 @@ public class JobTests
 	{
 		using (Game game = new Game(null, "sliver\ti\t60000\n"))
 		{
-			game.Run(Play.BuyFirstCar + "\nclick CarDealerButton\nwait 1\nclick cd1\nwait 1\nclick buyButtons\nclick button2\nwait 1");
+			string buy = "\nclick CarDealerButton\nwait 1\nclick cd{0}\nwait 1\nclick buyButtons\nclick button2\nwait 1";
+			game.Run(Play.BuyFirstCar + string.Format(buy, 1) + string.Format(buy, 2));
+			game.Run("click myCarsButton\nwait 2\nclick cm1\nwait 2\nclick selectCarButton\nwait 2");
 			Assert.Equal(1, MyCarsManager.getMyCar().index);
-			string cars = game.Run("click myCarsButton\nwait 2\nclick cm0\nwait 2\nshow");
-			Assert.Contains("nameLabel: Caddy Coupe", cars);
-			game.Run("click selectCarButton\nwait 2");
-			Assert.Equal(0, MyCarsManager.getMyCar().index);
-			string sell = game.Run("click myCarsButton\nwait 2\nclick cm1\nwait 2\nclick sellCarButton\nshow");
-			Assert.Contains("desc: Do you really want to sell Caddy Sedan for 13300 cash.", sell);
-			game.Run("click button2\nwait 2");
-			Assert.Equal(26000 + 13300, Money.getSliver());
-			Assert.Equal(1, MyCarsManager.getCarNumber());
+			string sell = game.Run("click myCarsButton\nwait 2\nclick cm2\nwait 2\nclick sellCarButton\nshow");
+			Assert.Contains("desc: Do you really want to sell Ridge Scout for 15400 cash.", sell);
+			string garage = game.Run("click button2\nwait 2\nshow");
+			Assert.Equal(4000 + 15400, Money.getSliver());
+			Assert.Equal(2, MyCarsManager.getCarNumber());
+			Assert.Equal(1, MyCarsManager.getMyCar().index);
+			Assert.Equal(MyCarsManager.getMyCar().id, PlayerPrefs.GetInt("mycarid", 0));
+			Assert.Contains("Top/icon: cd1", garage);
 		}
 	}
 
@@ -198,7 +199,7 @@ public class JobTests
 			Assert.Contains("racewinLabel: 3/5", profile);
 			Assert.Contains("best4miletimeLabel: 13.500s", profile);
 			Assert.Contains("best2miletimeLabel: N/A", profile);
-			Assert.Contains("totalMileageLabel: 2 mi", profile);
+			Assert.Contains("totalMileageLabel: 0.5 mi", profile);
 			Assert.Contains("upgradesInstalledLabel: 2", profile);
 		}
 	}
@@ -235,6 +236,7 @@ public class JobTests
 			Assert.True(Money.hasFinishTutroial());
 			game.Run("wait 12\nclick nextButton\nwait 1");
 			Assert.DoesNotContain("take-it-to-the-track", game.Run("show"));
+			Assert.Contains("totalMileageLabel: 1 mi", game.Run("click profileButton\nwait 0.5\nshow"));
 		}
 	}
 

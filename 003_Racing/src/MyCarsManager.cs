@@ -127,12 +127,13 @@ namespace Racing{
 
 		
 		public static void removeCar(RealCar car){
+			int removed=myCarList.IndexOf(car);
 			myCarList.Remove(car);
 
 			saveCarInfo();
 
 			
-			if(myCarIndex>0)
+			if(myCarIndex>0 && removed<=myCarIndex)
 				myCarIndex--;
 			myCar = (RealCar)myCarList[myCarIndex];
 			

@@ -42,6 +42,7 @@ namespace Racing
 			float z=(v1-num*x)/x;
 			for(int i=0;i<30;i++){
 				if(upgradeitems.Count>i){
+					upgradeitems[i].fillAmount=1.0f;
 					if(i<num){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";
@@ -89,6 +90,7 @@ namespace Racing
 			
 			if((num<num2)||(num==num2 && z<z2)){
 				for(int i=0;i<30;i++){
+					upgradeitems[i].fillAmount=1.0f;
 					if(i<num){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";
@@ -118,6 +120,7 @@ namespace Racing
 				}
 			}else{
 				for(int i=0;i<30;i++){
+					upgradeitems[i].fillAmount=1.0f;
 					if(i<num2){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";

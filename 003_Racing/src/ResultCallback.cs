@@ -506,7 +506,7 @@ namespace Racing
 			}else if(GameInfo.miles==MILETYPE.MILETYPE_QUARTER){
 				GeneralStat.totalmiles+=2.0f;
 			}else{
-				GeneralStat.totalmiles+=1.0f;
+				GeneralStat.totalmiles+=8.0f;
 			}
 			
 			GeneralStat.totalperfectshift+=(GameInfo.gametype==GameType.GAMETYPE_RACE)?GameInfo.results[GameInfo.mycarindex].shifttimes:GameInfo.result.shifttimes;

@@ -81,7 +81,7 @@ namespace Racing
 				this.totalCashEarndLabel.text=string.Empty+GeneralStat.totalcashearned;
 				this.totalCoinsEarndLabel.text=string.Empty+GeneralStat.totalcoinsearned;
 				this.perfectShiftLabel.text=string.Empty+GeneralStat.totalperfectshift;
-				float mile=GeneralStat.totalmiles/2.0f;
+				float mile=GeneralStat.totalmiles/8.0f;
 				this.totalMileageLabel.text=string.Empty+mile+" mi";
 				this.upgradesInstalledLabel.text=string.Empty+GeneralStat.upgradeinstalled;
 			}
