@@ -4,9 +4,9 @@
 // clicks) and prints the screen. Headless: no renderer, physics or audio output.
 //
 // Scene and prefab files hold one object a line:
-//     [-]path[ @x,y,z][ #tag][: Component, Component(field=path, field=, number=1.5)]
+//     [-]path[ @x,y,z][ #tag][: Component, Component(field=path, field=, number=1.5, clip=Sound/x)]
 // "-" makes the object start inactive, "@" sets its local position, "#" its tag. In a prefab,
-// paths are relative to the prefab and "." is its root.
+// paths are relative to the prefab and "." is its root. An asset field takes a Resources path.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -562,6 +562,7 @@ namespace UnityEngine
 						if (ft.IsArray) { System.Array a = System.Array.CreateInstance(et, 1); a.SetValue(v, 0); v = a; }
 						f.SetValue(c, v);
 					}
+					else if (typeof(Object).IsAssignableFrom(ft)) f.SetValue(c, Resources.Load(text));
 					else f.SetValue(c, ft.IsEnum ? Enum.Parse(ft, text) : Convert.ChangeType(text, ft, CultureInfo.InvariantCulture));
 					continue;
 				}

@@ -1,12 +1,13 @@
 using System.Collections.Generic;
 using System.Linq;
+using Racing;
 using UnityEngine;
 using Xunit;
 
 public class RaceTests
 {
 	[Fact]
-	public void ADragRaceEndsOnTheResultScreenWithFourResultsAndTheBonus()
+	public void AWellDrivenStockCarBeatsTheRookiesAndEndsOnTheResultScreenWithTheBonus()
 	{
 		using (Game game = new Game())
 		{
@@ -15,6 +16,7 @@ public class RaceTests
 			int cash = Money.getSliver();
 			string screen = game.Run("wait 12\nshow");
 			Assert.Contains("child: Finish", screen);
+			Assert.True(GameInfo.result.isWin);
 			Assert.Equal(4, GameInfo.results.Count);
 			Assert.All(GameInfo.results, r => Assert.True(r.finishtime > 5));
 			Assert.Contains("car2NameValue: You", screen);
@@ -23,24 +25,32 @@ public class RaceTests
 			int bonus = int.Parse(GameObject.Find("totalSliverBonusValue").GetComponent<UILabel>().text);
 			Assert.True(bonus > 0);
 			Assert.Equal(cash + bonus, Money.getSliver());
+			// However lucky their launches and shifts, the rookies stay behind.
+			foreach (DaySceneVechile rookie in DaySceneVechile.racing.Where(c => !c.isPlayer))
+				for (int i = 0; i < 100; i++)
+				{
+					rookie.Init();
+					rookie.Sim();
+					Assert.True(rookie.GetFinishTime() > Play.Car().GetFinishTime());
+				}
 			Assert.Contains("scene: Garage", game.Run("click nextButton\nwait 1\nshow"));
 		}
 	}
 
 	[Fact]
-	public void ATimedRaceRunOutOfTimeIsLost()
+	public void ATimedRaceIsWonInTimeAndARunThatNeverShiftsLoses()
 	{
-		using (Game game = new Game())
-		{
-			game.Run(Play.Race("timeButton") + "\n" + Play.Launch);
-			Play.Drive(game, false);
-			Assert.True(Play.Car().isTimeOut);
-			string screen = game.Run("wait 0.5\nshow");
-			Assert.Contains("winlose: i_you_lose", screen);
-			game.Run("wait 12");
-			Assert.False(GameInfo.result.isWin);
-			Assert.Contains("winlose: game_you_lose", game.Run("show"));
-		}
+		foreach (string run in new[] { "timeButton winlose: game_you_win", "timeButton winlose: game_you_lose", "dragButton car2Rank: game_race4" })
+			using (Game game = new Game())
+			{
+				bool shift = run.EndsWith("win"), timed = run.StartsWith("time");
+				game.Run(Play.Race(run.Split(' ')[0]) + "\n" + Play.Launch);
+				Play.Drive(game, shift);
+				Assert.Equal(timed && !shift, Play.Car().isTimeOut);
+				game.Run("wait 12");
+				Assert.Equal(shift, GameInfo.result.isWin);
+				Assert.Contains(run.Substring(run.IndexOf(' ') + 1), game.Run("show"));
+			}
 	}
 
 	private class Ratings : MonoBehaviour
@@ -91,6 +101,46 @@ public class RaceTests
 			}
 			Assert.InRange(sum[1], 12f, 16f);
 			Assert.True(sum[0] > sum[1]);
+		}
+	}
+
+	[Fact]
+	public void TheGarageAndTheRacePlayTheirSounds()
+	{
+		using (Game game = new Game())
+		{
+			game.Run(Play.BuyFirstCar + "\nclick UpgradButton\nwait 1\nclick buyButton\nclick removeButton\nclick nitrousButton\nclick buyButton\nwait 0.2\nkey Escape\nwait 1\n"
+				+ "click NextButton\nwait 1\nclick dragButton\nwait 0.2\nclick raceButton\nwait 1\n" + Play.Launch + "\nwait 3\ndrag shift 0 70\nrelease shift\nwait 0.5\nclick nirtoButton\nwait 0.5");
+			string log = game.log.ToString();
+			foreach (string sound in new[] { "one shot upgrade", "one shot downgrade", "one shot upshift", "play nitro", "play e" + GameObject.Find("EngineSound").GetComponent<EngineSound>().clipi })
+				Assert.Contains("sound: " + sound + "\n", log);
+			Assert.Single(log.Split('\n'), l => l == "sound: one shot engine_start");
+			Assert.DoesNotContain("(none)", log);
+		}
+	}
+
+	[Fact]
+	public void TheCamerasGoFromTheIntroToTheFollowOrFirstPersonCameraAndToTheLineCamera()
+	{
+		using (Game game = new Game())
+		{
+			game.Run(Play.Race("dragButton"));
+			GameObject intro = GameObject.Find("IntroCamera");
+			GameButtons buttons = GameObject.Find("GameButtons").GetComponent<GameButtons>();
+			reachEndlineParent line = GameObject.Find("reachEndlineParent").GetComponent<reachEndlineParent>();
+			Assert.False(buttons.followCamera.active);
+			game.Run(Play.Launch);
+			Assert.True(!intro.active && buttons.followCamera.active);
+			game.Run("click cameraButton");
+			Assert.True(buttons.firstCamera.active && !buttons.followCamera.active);
+			Assert.Equal(0, PlayerPrefs.GetInt("cameratype", -1));
+			game.Run("click cameraButton");
+			Assert.True(buttons.followCamera.active && !buttons.firstCamera.active);
+			Assert.Equal(1, PlayerPrefs.GetInt("cameratype", -1));
+			Play.Drive(game, true);
+			game.Run("wait 0.1");
+			Assert.True(line.childCamera.gameObject.active && !line.defaultCamera0.active);
+			Assert.True(line.childCamera.GetComponent<reachEndlineCamera>().playing);
 		}
 	}
 }

@@ -7,7 +7,8 @@ using UnityEngine;
 /// finish. s and totalLength are in metres, v in m/s, mph is v * 2.23694 and time counts seconds
 /// from the start. Before the start the car stands in neutral and the throttle revs the engine.
 /// The player's car (tagged PlayerModel) follows input and sends the race messages and sounds; the
-/// others launch and shift by themselves, better with skill.
+/// others launch and shift by themselves, better with skill; a rookie (skill under 25) also keeps
+/// off full throttle.
 /// </summary>
 [Serializable]
 public class DaySceneVechile : MonoBehaviour
@@ -241,6 +242,7 @@ public class DaySceneVechile : MonoBehaviour
 		if (isPlayer && !simulating)
 		{
 			new MessageStartStates(state);
+			new MessageStartGame(null);
 		}
 	}
 
@@ -379,6 +381,10 @@ public class DaySceneVechile : MonoBehaviour
 			if (time < launchEnd)
 			{
 				force *= launchFactor;
+			}
+			if (!isPlayer)
+			{
+				force *= Mathf.Min(1f, 0.75f + skill / 100f);
 			}
 		}
 		bool spin = force > grip || (launchSpin && time < launchEnd);
