@@ -156,6 +156,7 @@ namespace UnityEngine
 	{
 		public static RenderTexture active;
 		public RenderTexture(int width, int height, int depth, RenderTextureFormat format) { this.width = width; this.height = height; }
+		public void Release() { }
 	}
 
 	public enum FilterMode { Point, Bilinear, Trilinear }

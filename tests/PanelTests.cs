@@ -63,8 +63,10 @@ public class PanelTests
 			OpenUpgrades(game);
 			Money.setSliver(100000);
 			Money.setCoins(1000);
-			game.Run("click tiresButton\nclick buyButton\nclick buyButton\nclick buyButton\nclick buyButton\nclick buyButton");
+			string five = "\nclick buyButton\nclick buyButton\nclick buyButton\nclick buyButton\nclick buyButton";
+			game.Run("click intakeButton" + five + "\nclick tiresButton" + five);
 			Assert.Equal(5, MyCarsManager.getMyCar().i4);
+			Assert.Equal(MyCarsManager.getCarUpdateItem(UpgradType.INTAKE, 4).gold, MyCarsManager.getMyCar().totalCoins);
 			int cash = Money.getSliver();
 			string screen = game.Run("click buyButton\nshow");
 			Assert.Contains("nothing to click named buyButton", screen);

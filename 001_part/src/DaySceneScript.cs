@@ -499,6 +499,8 @@ public class DaySceneScript : MonoBehaviour
 			if(streetCars[i].car != null && (streetCars[i].pos.z < playerV.model.position.z - 200 || streetCars[i].pos.z > 7000))
 			{
 				DestroyImmediate(streetCars[i].car.gameObject);
+				streetCars.RemoveAt(i);
+				GameLevel.cars.RemoveAt(i);
 				break;
 			}
 		}

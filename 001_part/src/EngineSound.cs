@@ -162,7 +162,8 @@ public class EngineSound : MonoBehaviour
         {
             volume3c = AnimationCurve.Linear(0, 0, 1, 1);
         }
-        playerV = GameObject.Find("playerCar").GetComponent<DaySceneVechile>();
+        GameObject playerCar = GameObject.Find("playerCar");
+        playerV = playerCar ? playerCar.GetComponent<DaySceneVechile>() : null;
         if (playerV)
         {
             UnityEngine.Debug.Log(" engineSound realCar " + playerV.realCar.toJson());
@@ -222,7 +223,7 @@ public class EngineSound : MonoBehaviour
             source1.clip = clip1;
             source1.Play();
         }
-        if (!(source1.time < source1.clip.length * 0.90f))
+        if (source1 && !(source1.time < source1.clip.length * 0.90f))
         {
             source1.time = source1.clip.length * 0.1f;
         }

@@ -39,6 +39,7 @@ public class GameSnapShotCamera : MonoBehaviour
 		size = new Vector2(130, 130);
 		if (index == 0)
 		{
+			if (car1snapshot) car1snapshot.Release();
 			car1snapshot = new RenderTexture((int)(size.x), (int)(size.y), 24, RenderTextureFormat.ARGB32);
 			texture = car1snapshot;
 		}
@@ -46,6 +47,7 @@ public class GameSnapShotCamera : MonoBehaviour
 		{
 			if (index == 1)
 			{
+				if (car2snapshot) car2snapshot.Release();
 				car2snapshot = new RenderTexture((int)(size.x), (int)(size.y), 24, RenderTextureFormat.ARGB32);
 				texture = car2snapshot;
 			}
@@ -53,6 +55,7 @@ public class GameSnapShotCamera : MonoBehaviour
 			{
 				if (index == 2)
 				{
+					if (car3snapshot) car3snapshot.Release();
 					car3snapshot = new RenderTexture((int)(size.x), (int)(size.y), 24, RenderTextureFormat.ARGB32);
 					texture = car3snapshot;
 				}
@@ -60,6 +63,7 @@ public class GameSnapShotCamera : MonoBehaviour
 				{
 					if (index == 3)
 					{
+						if (car4snapshot) car4snapshot.Release();
 						car4snapshot = new RenderTexture((int)(size.x), (int)(size.y), 24, RenderTextureFormat.ARGB32);
 						texture = car4snapshot;
 					}

@@ -45,10 +45,11 @@ public class IconSnapshotCameraScript : MonoBehaviour
 			Debug.Log(Application.persistentDataPath);
 			string path = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), filename), ".png");
 			System.IO.File.WriteAllBytes(path, img);
-			cam.targetTexture = null;
-			RenderTexture.active = null;
 			UnityEngine.Object.Destroy(newSnapId);
 		}
+		cam.targetTexture = null;
+		RenderTexture.active = null;
+		texture.Release();
 		texture = null;
 		transform.parent = null;
 		return true;

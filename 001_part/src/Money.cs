@@ -86,7 +86,7 @@ public class Money : MonoBehaviour{
         var now = (DateTime.UtcNow.Ticks - 621355968000000000) / t;
         var d = (now - lastfueltime) / interval;
         if (d > 0) {
-            lastfueltime = now;
+            lastfueltime = lastfueltime + d * interval;
             PlayerPrefs.SetString("llt", (String.Empty + lastfueltime));
             setFuel((int)(fuel + d));
             var me = new MessageFuelChange();

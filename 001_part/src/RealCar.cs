@@ -138,6 +138,7 @@ public class RealCar
 	public virtual void resetCarInfo()
 	{
 		totalCash = car.realcash;
+		totalCoins = 0;
 		power = car.maxPower;
 		weight = car.weight;
 		grip = car.grip;

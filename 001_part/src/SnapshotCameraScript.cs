@@ -111,13 +111,13 @@ public class SnapshotCameraScript : MonoBehaviour
     }
     public virtual bool TakeSnapshot(string filename)
     {
-        TakeSnapshot(filename, true);
-        return false;
+        return TakeSnapshot(filename, true);
     }
     public virtual bool TakeSnapshot(string filename, bool save)
     {
         Vector2 resolution = default(Vector2);
         resolution = new Vector2(400, 207);
+        if (carTexture) carTexture.Release();
         carTexture = new RenderTexture((int)resolution.x, (int)resolution.y, 24, RenderTextureFormat.ARGB32);
         carTexture.filterMode = FilterMode.Trilinear;
         cam.targetTexture = carTexture;

@@ -182,7 +182,7 @@ public class SoundManager : MonoBehaviour
             bgmSource.volume = volume;
             yield return null;
         }
-        bgmSource.volume = 1f;
+        bgmSource.volume = 0.7f;
     }
     public virtual IEnumerator TurnOffBgm()
     {
