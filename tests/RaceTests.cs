@@ -88,6 +88,10 @@ public class RaceTests
 			Assert.Equal(new List<int> { 2, 1, 1, 0, 2, 0 }, r.launches);
 			Assert.Equal(new List<int> { 2, 2, 3, 1, 1, 0 }, r.shifts);
 			Assert.Equal(2, car.GetPerfectShiftNumber());
+			// Back in neutral the dial shows the throttle prompt again.
+			car.gear = 0;
+			game.Run("wait 0.02");
+			Assert.True(GameObject.Find("GameUI").GetComponent<GameUI>().throttle.active);
 			// Sim drives a car to the line by itself: the better driver, the sooner.
 			DaySceneVechile opp = DaySceneVechile.racing.First(c => !c.isPlayer);
 			float[] sum = new float[2];

@@ -211,17 +211,20 @@ public class GameUI : MonoBehaviour
             if ((int)(playerVehicle.gear) > 0 && (bool)(blueLabel.active) != true) blueLabel.active = true;
             rotaRed2(minRed, maxRed);
             // Green is the optimal shift window and blue is the band just below it; both are
-            // capped at maxRpm.
-            minGreen = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
-            maxGreen = (int)(playerVehicle.optimalShiftRPMupper[((int)(playerVehicle.gear) - 1)]);
-            if (maxGreen > maxRpm) maxGreen = (int)(maxRpm);
-            if (minGreen > maxRpm) minGreen = (int)(maxRpm);
-            rotaGreen(minGreen, maxGreen);
-            minBlue = (int)(playerVehicle.optimalShiftRPMlower2[((int)(playerVehicle.gear) - 1)]);
-            maxBlue = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
-            if (maxBlue > maxRpm) maxBlue = (int)(maxRpm);
-            if (minBlue > maxRpm) minBlue = (int)(maxRpm);
-            rotaBlue(minBlue, maxBlue);
+            // capped at maxRpm. Gear 0 has no shift window.
+            if ((int)(playerVehicle.gear) > 0)
+            {
+                minGreen = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
+                maxGreen = (int)(playerVehicle.optimalShiftRPMupper[((int)(playerVehicle.gear) - 1)]);
+                if (maxGreen > maxRpm) maxGreen = (int)(maxRpm);
+                if (minGreen > maxRpm) minGreen = (int)(maxRpm);
+                rotaGreen(minGreen, maxGreen);
+                minBlue = (int)(playerVehicle.optimalShiftRPMlower2[((int)(playerVehicle.gear) - 1)]);
+                maxBlue = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
+                if (maxBlue > maxRpm) maxBlue = (int)(maxRpm);
+                if (minBlue > maxRpm) minBlue = (int)(maxRpm);
+                rotaBlue(minBlue, maxBlue);
+            }
             oldGear = (int)(playerVehicle.gear);
             // The throttle prompt shows only in gear 0. The shift panel appears only in a race
             // once a gear is engaged.

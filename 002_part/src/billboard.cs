@@ -36,7 +36,7 @@ public class billboard : MonoBehaviour {
 		scale1=Mathf.Pow(scale1,100);
 	
 		float a_tmp=viewingAngle;
-		a_tmp=Mathf.Acos(a_tmp);
+		a_tmp=Mathf.Acos(Mathf.Clamp(a_tmp,-1,1));
 		a_tmp=Mathf.Cos(a_tmp*6);
 		a_tmp=Mathf.Abs(a_tmp);
 		a_tmp=1-a_tmp;

@@ -18,8 +18,8 @@ public class rotate : MonoBehaviour {
 	public UISlider blueLabel;
 	
 	
-	int greenrpmRotate = 0;
-	int bluerpmRotate = 0;
+	float greenrpmRotate = 0;
+	float bluerpmRotate = 0;
 	
 	int minBlue = 0;
 	int maxBlue = 5000;
@@ -217,7 +217,7 @@ public class rotate : MonoBehaviour {
 		// Rotate is relative, so the previously applied angle is undone first. For 5000 of 8000
 		// this gives (1 - 0.625) * 180 = 67.5 degrees.
 		blueLabel.transform.Rotate(new Vector3((float)0, (float)0, ( - bluerpmRotate + ae)));
-		bluerpmRotate=((int)ae);
+		bluerpmRotate=ae;
 	}
 	
 	public void  rotaGreen ( float mir ,   float mar   ) {
@@ -232,7 +232,7 @@ public class rotate : MonoBehaviour {
 		
 		float ae = f;
 		greenLabel.transform.Rotate(new Vector3((float)0, (float)0, ( - greenrpmRotate + ae)));
-		greenrpmRotate=((int)ae);
+		greenrpmRotate=ae;
 	}
 	
 	public void  rotaRed2 ( float mir ,   float mar   ){
