@@ -141,6 +141,12 @@ public class JobTests
 			Assert.Equal(4, GameInfo.cars.Count);
 			Assert.Equal("GameScene", Application.loadedLevelName);
 		}
+		using (Game game = new Game())
+		{
+			game.Run(Play.BuyFirstCar + "\nclick NextButton\nwait 1\nclick onlineButton\nwait 0.2\nclick raceButton\nwait 1");
+			Assert.Equal(4, GameInfo.cars.Count);
+			Assert.Same(MyCarsManager.getMyCar(), GameInfo.cars[GameInfo.mycarindex].car);
+		}
 	}
 
 	[Fact]

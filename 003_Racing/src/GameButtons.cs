@@ -120,7 +120,7 @@ namespace Racing
 		private void pauseButtonClicked (GameObject go)
 		{
 			dialog.active = true;
-			
+			Global.addScene (Global.ChildScene.GameMenu);
 		}
 		
 		private void throttlePressed (GameObject go, bool isPress)

@@ -40,6 +40,7 @@ namespace Racing
 		{			
 			SoundManager.instance.PlayClick();
 			dialog.active = false;
+			if (Global.currentScene () == Global.ChildScene.GameMenu) Global.popScene ();
 		}
 		
 		
@@ -59,6 +60,7 @@ namespace Racing
 		private void cancelButton (GameObject go)
 		{
 			dialog.active = false;
+			if (Global.currentScene () == Global.ChildScene.GameMenu) Global.popScene ();
 		}
 	}//end class
 }// end namespace

@@ -138,7 +138,7 @@ namespace Racing
 						upgradeitems[num2].active=true;
 						upgradeitems[num2].spriteName="up_yellow";
 						upgradeitems[num2].MarkAsChanged();
-						upgradeitems[num2].fillAmount=z2-z;
+						upgradeitems[num2].fillAmount=z-z2;
 					}else{
 						upgradeitems[num2].active=true;
 						upgradeitems[num2].spriteName="up_red";

@@ -383,7 +383,7 @@ namespace Racing
 		}
 		
 		float get_value_increase_time(int value){
-			float time=value/10;
+			float time=value/10.0f;
 			if(time<0.1f){
 				time=0.1f;
 			}

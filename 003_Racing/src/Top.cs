@@ -127,7 +127,7 @@ namespace Racing
 			if (ShopScene== null) {
 				ShopScene = (GameObject)Instantiate (Resources.Load ("UI/Shop"), P.transform.position, P.transform.rotation);
 				ShopScene.transform.parent = P.transform;
-		
+				ShopScene.transform.localScale = new Vector3 (1, 1, 1);
 			}else{
 				ShopScene.active = true;
 			}
@@ -308,6 +308,7 @@ namespace Racing
 			if (profileAndSettings == null) {
 				profileAndSettings = (GameObject)Instantiate (Resources.Load ("UI/SettingsDialog"), P.transform.position, P.transform.rotation);
 				profileAndSettings.transform.parent = P.transform;
+				profileAndSettings.transform.localScale = new Vector3 (1, 1, 1);
 			}else{
 				profileAndSettings.active = true;
 			}
