@@ -17,8 +17,8 @@ public class DaySceneScript : MonoBehaviour
 	
 	public Renderer[] renderers;
 	
-	/// player prefab
-	private GameObject playerPrefab;
+	/// player car
+	private GameObject playerCar;
 	
 	public GameObject snapshotCamera;
 	public GameSnapShotCamera snapShotScript;
@@ -93,48 +93,48 @@ public class DaySceneScript : MonoBehaviour
 		}
 	}
 	
-	public virtual void ChangeLayersRecursively(GameObject trans, int l)
+	public virtual void ChangeLayersRecursively(GameObject go, int layer)
 	{
-		if(trans.name == "HaloWrapper") return;
-		trans.layer = l;
-		foreach(Transform child in trans.transform)
+		if(go.name == "HaloWrapper") return;
+		go.layer = layer;
+		foreach(Transform child in go.transform)
 		{
-			ChangeLayersRecursively(child.gameObject, l);
+			ChangeLayersRecursively(child.gameObject, layer);
 		}
 	}
 	
 	public virtual void initPlayerCar(RealCar car, Vector3 pos, int index)
 	{
-		playerPrefab = (GameObject)Instantiate(Resources.Load("cars/c" + car.index));
-		playerPrefab.transform.position = pos;
-		playerPrefab.tag = "PlayerModel";
-		playerPrefab.name = "playerCar";
-		playerPrefab.AddComponent<DaySceneController>();
-		playerPrefab.AddComponent<DaySceneVechileInteface>();
-		playerPrefab.AddComponent<DaySceneVechile>();
-		playerPrefab.AddComponent<CarWheel>();
+		playerCar = (GameObject)Instantiate(Resources.Load("cars/c" + car.index));
+		playerCar.transform.position = pos;
+		playerCar.tag = "PlayerModel";
+		playerCar.name = "playerCar";
+		playerCar.AddComponent<DaySceneController>();
+		playerCar.AddComponent<DaySceneVechileInteface>();
+		playerCar.AddComponent<DaySceneVechile>();
+		playerCar.AddComponent<CarWheel>();
 		///!! add rigdbody
-		playerPrefab.AddComponent<Rigidbody>();
+		playerCar.AddComponent<Rigidbody>();
 		// disable gravity
-		Rigidbody rb = playerPrefab.GetComponent<Rigidbody>();
+		Rigidbody rb = playerCar.GetComponent<Rigidbody>();
 		rb.useGravity = false;
 		rb.isKinematic = false;
 		
 		
-		playerV = playerPrefab.GetComponent<DaySceneVechile>();
+		playerV = playerCar.GetComponent<DaySceneVechile>();
 		playerV.SetCar(car);
 		playerV.Init();
-		playerV.model = playerPrefab.transform;
+		playerV.model = playerCar.transform;
 		playerV.hasYoumen = true;
-		playerPrefab.GetComponent<CarWheel>().setDiMao();
+		playerCar.GetComponent<CarWheel>().setDiMao();
 		cars.Add(playerV);
 		if(GameInfo.gametype == GameType.DRAG)
 		{
-			ChangeLayersRecursively(playerPrefab, 11);
-			snapShotScript.TakeSnapshot(playerPrefab, index);
+			ChangeLayersRecursively(playerCar, 11);
+			snapShotScript.TakeSnapshot(playerCar, index);
 		}
 		
-		ChangeLayersRecursively(playerPrefab, 10);
+		ChangeLayersRecursively(playerCar, 10);
 		Color c1, c2;
 		c1 = new Color();
 		c2 = new Color();
@@ -146,14 +146,13 @@ public class DaySceneScript : MonoBehaviour
 		c2.r = car.car.colors[ci].r2 / 255f;
 		c2.g = car.car.colors[ci].g2 / 255f;
 		c2.b = car.car.colors[ci].b2 / 255f;
-		playerPrefab.renderer.material.SetColor("_MainColor", c1);
-		playerPrefab.renderer.material.SetColor("_SecondColor", c2);
+		playerCar.renderer.material.SetColor("_MainColor", c1);
+		playerCar.renderer.material.SetColor("_SecondColor", c2);
 	}
 	
 	public virtual void initOppCar(RealCar car, Vector3 pos, int index)
 	{
-		GameObject oppCar;
-		oppCar = (GameObject)Instantiate(Resources.Load("cars/c" + car.index));
+		GameObject oppCar = (GameObject)Instantiate(Resources.Load("cars/c" + car.index));
 		oppCar.transform.position = pos;
 		oppCar.tag = "OppModel";
 		oppCar.name = "oppCar" + index;
@@ -189,7 +188,6 @@ public class DaySceneScript : MonoBehaviour
 	
 	public virtual void _GameSceneEnd(MessageGameSceneEnd msg)
 	{
-		bool b = true;
 		if(GameInfo.gametype == GameType.DRAG)
 		{
 			foreach(DaySceneVechile dv in cars)
@@ -203,7 +201,7 @@ public class DaySceneScript : MonoBehaviour
 				result.mph60 = dv.reach60mphTime;
 				result.shifttimes = dv.GetPerfectShiftNumber();
 				result.totalshifttimes = dv.topGear - 1;
-				result.isPerfectStart = (dv.pstart == b? 1 : 0);
+				result.isPerfectStart = (dv.pstart ? 1 : 0);
 				GameInfo.results.Add(result);
 			}
 			
@@ -218,7 +216,7 @@ public class DaySceneScript : MonoBehaviour
 			GameInfo.result.mph60 = playerV.reach60mphTime;
 			GameInfo.result.shifttimes = playerV.GetPerfectShiftNumber();
 			GameInfo.result.totalshifttimes = playerV.topGear - 1;
-			GameInfo.result.isPerfectStart = (playerV.pstart == b? 1 : 0);
+			GameInfo.result.isPerfectStart = (playerV.pstart ? 1 : 0);
 			GameInfo.result.isWin = iswin;
 		}
 		
@@ -242,7 +240,6 @@ public class DaySceneScript : MonoBehaviour
 	
 	public virtual IEnumerator _ReachEndLine(MessageReachEndLine msg)
 	{
-		bool returnBool = true;
 		if(GameInfo.racetype == RACETYPE.TUTORIAL) {
 			if(!Money.hasFinishTutroial()) {
 				Money.setFinishTutroial(true);
@@ -257,7 +254,7 @@ public class DaySceneScript : MonoBehaviour
 			int reachCount = 0;
 			foreach(DaySceneVechile tcar in cars)
 			{
-				if(tcar.reachFirstLine == returnBool) reachCount++;
+				if(tcar.reachFirstLine) reachCount++;
 			}
 			if(reachCount == 1) iswin = true;
 		} else if(GameInfo.gametype == GameType.TIME) {
@@ -386,11 +383,11 @@ public class DaySceneScript : MonoBehaviour
 		if(Mathf.Abs(playerV.angle) < 0.01f)
 			playerV.angle = 0;
 		
-		float mangle = 10;
-		if(playerV.angle > mangle)
-			playerV.angle = mangle;
-		if(playerV.angle < -1 * mangle)
-			playerV.angle = -1 * mangle;
+		float maxAngle = 10;
+		if(playerV.angle > maxAngle)
+			playerV.angle = maxAngle;
+		if(playerV.angle < -1 * maxAngle)
+			playerV.angle = -1 * maxAngle;
 		
 		
 		if(playerV.model != null)
@@ -476,14 +473,12 @@ public class DaySceneScript : MonoBehaviour
 		}
 		
 		
-		i = 0;
 		for(i = 0; i < streetCars.Count; i++)
 		{
 			streetCars[i].PlayerVCarSpeed = playerV.v;
 			streetCars[i].Drive();
 		}
 		
-		i = 0;
 		for(i = 0; i < streetCars.Count; i++)
 		{
 			if(streetCars[i].car == null)
@@ -493,7 +488,6 @@ public class DaySceneScript : MonoBehaviour
 				
 			}
 				}
-		i = 0;
 		for(i = 0; i < streetCars.Count; i++)
 		{
 			if(streetCars[i].car != null && (streetCars[i].pos.z < playerV.model.position.z - 200 || streetCars[i].pos.z > 7000))
