@@ -51,28 +51,28 @@ public class GameLevel : MonoBehaviour
 		{
 			return;
 		}
-		RealCar[] mycars = new RealCar[5];
-		mycars[0] = new RealCar(100);
-		mycars[1] = new RealCar(101);
-		mycars[2] = new RealCar(102);
-		mycars[3] = new RealCar(103);
-		mycars[4] = new RealCar(104);
+		RealCar[] models = new RealCar[5];
+		models[0] = new RealCar(100);
+		models[1] = new RealCar(101);
+		models[2] = new RealCar(102);
+		models[3] = new RealCar(103);
+		models[4] = new RealCar(104);
 		int i = 0;
 		int z = 270;
-		int num = 100;
+		int spacing = 100;
 		if (GameInfo.difficult == DifficultType.Rookie)
 		{
-			num = 100;
+			spacing = 100;
 		}
 		else
 		{
 			if (GameInfo.difficult == DifficultType.Amateur)
 			{
-				num = 140;
+				spacing = 140;
 			}
 			else if (GameInfo.difficult == DifficultType.Pro)
 			{
-				num = 150;
+				spacing = 150;
 			}
 		}
 		UnityEngine.Debug.Log("GameInfo.difficult ................................... Amateur " + GameInfo.difficult);
@@ -116,45 +116,27 @@ public class GameLevel : MonoBehaviour
 					}
 				}
 			}
-			z = z + num + UnityEngine.Random.RandomRange(-20, 20);
-			float[] pos2 = GameLevel.raondomNumber(3);
+			z = z + spacing + UnityEngine.Random.RandomRange(-20, 20);
+			float[] lanes = GameLevel.raondomNumber(3);
 			if (n == 1)
 			{
 				float x = UnityEngine.Random.value * 24 - 8.6f;
-				int n2;
-				i = (n2 = i) + 1;
-				StreetCar carStruct = new StreetCar(n2, mycars[UnityEngine.Random.RandomRange(0, 5)], x, z, 0);
-				GameLevel.cars.Add(carStruct);
+				GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], x, z, 0));
 			}
 			else
 			{
 				if (n == 2)
 				{
-					int n3;
-					i = (n3 = i) + 1;
-					StreetCar carStruct2 = new StreetCar(n3, mycars[UnityEngine.Random.RandomRange(0, 5)], pos[(int)pos2[0]], z + UnityEngine.Random.RandomRange(-50, 50), 0);
-					GameLevel.cars.Add(carStruct2);
-					int n4;
-					i = (n4 = i) + 1;
-					StreetCar carStruct3 = new StreetCar(n4, mycars[UnityEngine.Random.RandomRange(0, 5)], pos[(int)pos2[1]], z + UnityEngine.Random.RandomRange(-50, 50), 0);
-					GameLevel.cars.Add(carStruct3);
+					GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], pos[(int)lanes[0]], z + UnityEngine.Random.RandomRange(-50, 50), 0));
+					GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], pos[(int)lanes[1]], z + UnityEngine.Random.RandomRange(-50, 50), 0));
 				}
 				else
 				{
 					if (n == 3)
 					{
-						int n5;
-						i = (n5 = i) + 1;
-						StreetCar carStruct4 = new StreetCar(n5, mycars[UnityEngine.Random.RandomRange(0, 5)], pos[(int)pos2[0]], z + UnityEngine.Random.RandomRange(-50, 50), 0);
-						GameLevel.cars.Add(carStruct4);
-						int n6;
-						i = (n6 = i) + 1;
-						StreetCar carStruct5 = new StreetCar(n6, mycars[UnityEngine.Random.RandomRange(0, 5)], pos[(int)pos2[1]], z + UnityEngine.Random.RandomRange(-50, 50), 0);
-						GameLevel.cars.Add(carStruct5);
-						int n7;
-						i = (n7 = i) + 1;
-						StreetCar carStruct6 = new StreetCar(n7, mycars[UnityEngine.Random.RandomRange(0, 5)], pos[(int)pos2[2]], z + UnityEngine.Random.RandomRange(-50, 50), 0);
-						GameLevel.cars.Add(carStruct6);
+						GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], pos[(int)lanes[0]], z + UnityEngine.Random.RandomRange(-50, 50), 0));
+						GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], pos[(int)lanes[1]], z + UnityEngine.Random.RandomRange(-50, 50), 0));
+						GameLevel.cars.Add(new StreetCar(i++, models[UnityEngine.Random.RandomRange(0, 5)], pos[(int)lanes[2]], z + UnityEngine.Random.RandomRange(-50, 50), 0));
 					}
 				}
 			}
