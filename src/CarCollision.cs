@@ -29,20 +29,20 @@ public class CarCollision : MonoBehaviour
     public virtual void OnCollisionStay(Collision collisionInfo)
     {
         Debug.Log("OnCollisionStay!!!");
-        ri.velocity = new Vector3((float)0, (float)0, (float)0);
-        ri.angularVelocity = new Vector3((float)0, (float)0, (float)0);
+        ri.velocity = new Vector3(0, 0, 0);
+        ri.angularVelocity = new Vector3(0, 0, 0);
         mTransform.position = new Vector3(transform.position.x, DAY_SCENE_CAR_ABOVE_STREET_DISTANCE, transform.position.z);
-        mTransform.eulerAngles = new Vector3(-90, (float)0, (float)0);
+        mTransform.eulerAngles = new Vector3(-90, 0, 0);
         vechile.angle = 0;
     }
     
     public virtual void OnCollisionExit(Collision collisionInfo)
     {
         Debug.Log("OnCollisionExit!!!");
-        ri.velocity = new Vector3((float)0, (float)0, (float)0);
-        ri.angularVelocity = new Vector3((float)0, (float)0, (float)0);
+        ri.velocity = new Vector3(0, 0, 0);
+        ri.angularVelocity = new Vector3(0, 0, 0);
         mTransform.position = new Vector3(transform.position.x, DAY_SCENE_CAR_ABOVE_STREET_DISTANCE, transform.position.z);
-        mTransform.eulerAngles = new Vector3(-90, (float)0, (float)0);
+        mTransform.eulerAngles = new Vector3(-90, 0, 0);
         vechile.angle = 0;
     }
     
