@@ -40,8 +40,7 @@ public class EngineSound : MonoBehaviour
     }
     public virtual AudioSource PrepareSource(AudioClip clip)
     {
-        AudioSource source = null;
-        source = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
+        AudioSource source = gameObject.AddComponent(typeof(AudioSource)) as AudioSource;
         source.clip = clip;
         source.loop = true;
         source.volume = 0;
