@@ -35,15 +35,12 @@ public class DaySceneSimpleVechile : MonoBehaviour
         if(game_finish) return;
         float pv = PlayerVCarSpeed - 20;
         if(pv < 0) pv = 0;
-        float deltaV = pv - v;
         
         float tv = pv;
         if(tv < 15) tv = 15;
-        float deltaV1 = tv;
-	    float deltaPos = deltaV1 * Time.deltaTime + 0.5f*0*Time.deltaTime;
-		float ax1 = Mathf.Cos(angle * Mathf.PI / 180) * deltaPos;
-		float az1 = Mathf.Sin(angle * Mathf.PI / 180) * deltaPos;
-	    pos = new Vector3(pos.x, pos.y, pos.z + ax1 * 4);
+	    float deltaPos = tv * Time.deltaTime + 0.5f*0*Time.deltaTime;
+		float dz = Mathf.Cos(angle * Mathf.PI / 180) * deltaPos;
+	    pos = new Vector3(pos.x, pos.y, pos.z + dz * 4);
 	    if(car != null)
 	    car.position = pos;
 	}
