@@ -148,12 +148,7 @@ public class RealCar
 		int i = 0;
 		for (; i < i0; i++)
 		{
-			object obj = getUpdateItem(UpgradType.ENGINE, i);
-			if (!(obj is UpgradeItem))
-			{
-				obj = RuntimeServices.Coerce(obj, typeof(UpgradeItem));
-			}
-			item = (UpgradeItem)obj;
+			item = (UpgradeItem)getUpdateItem(UpgradType.ENGINE, i);
 			totalCash = totalCash + item.cash;
 			power = power + item.deltaPower;
 			weight = weight + item.deltaWeight;
@@ -162,12 +157,7 @@ public class RealCar
 		i = 0;
 		for (; i < i1; i++)
 		{
-			object obj2 = getUpdateItem(UpgradType.TURBO, i);
-			if (!(obj2 is UpgradeItem))
-			{
-				obj2 = RuntimeServices.Coerce(obj2, typeof(UpgradeItem));
-			}
-			item = (UpgradeItem)obj2;
+			item = (UpgradeItem)getUpdateItem(UpgradType.TURBO, i);
 			totalCash = totalCash + item.cash;
 			power = power + item.deltaPower;
 			weight = weight + item.deltaWeight;
@@ -176,12 +166,7 @@ public class RealCar
 		i = 0;
 		for (; i < i2; i++)
 		{
-			object obj3 = getUpdateItem(UpgradType.INTAKE, i);
-			if (!(obj3 is UpgradeItem))
-			{
-				obj3 = RuntimeServices.Coerce(obj3, typeof(UpgradeItem));
-			}
-			item = (UpgradeItem)obj3;
+			item = (UpgradeItem)getUpdateItem(UpgradType.INTAKE, i);
 			totalCash = totalCash + item.cash;
 			totalCoins = totalCoins + item.gold;
 			power = power + item.deltaPower;
@@ -191,12 +176,7 @@ public class RealCar
 		i = 0;
 		for (; i < i3; i++)
 		{
-			object obj4 = getUpdateItem(UpgradType.BODY, i);
-			if (!(obj4 is UpgradeItem))
-			{
-				obj4 = RuntimeServices.Coerce(obj4, typeof(UpgradeItem));
-			}
-			item = (UpgradeItem)obj4;
+			item = (UpgradeItem)getUpdateItem(UpgradType.BODY, i);
 			totalCash = totalCash + item.cash;
 			power = power + item.deltaPower;
 			weight = weight + item.deltaWeight;
@@ -205,12 +185,7 @@ public class RealCar
 		i = 0;
 		for (; i < i4; i++)
 		{
-			object obj5 = getUpdateItem(UpgradType.TIRES, i);
-			if (!(obj5 is UpgradeItem))
-			{
-				obj5 = RuntimeServices.Coerce(obj5, typeof(UpgradeItem));
-			}
-			item = (UpgradeItem)obj5;
+			item = (UpgradeItem)getUpdateItem(UpgradType.TIRES, i);
 			totalCash = totalCash + item.cash;
 			power = power + item.deltaPower;
 			weight = weight + item.deltaWeight;
@@ -222,12 +197,7 @@ public class RealCar
 			i = 0;
 			for (; i < i5; i++)
 			{
-				object obj6 = getUpdateItem(UpgradType.NITOUS, i);
-				if (!(obj6 is UpgradeItem))
-				{
-					obj6 = RuntimeServices.Coerce(obj6, typeof(UpgradeItem));
-				}
-				item = (UpgradeItem)obj6;
+				item = (UpgradeItem)getUpdateItem(UpgradType.NITOUS, i);
 				totalCash = totalCash + item.cash;
 				nirotime = nirotime + item.deltaTime;
 			}
