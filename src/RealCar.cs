@@ -67,15 +67,15 @@ public class RealCar
 
 	public RealCar(System.Collections.Hashtable table)
 	{
-		id = RuntimeServices.UnboxInt32(table[(object)"id"]);
-		index = RuntimeServices.UnboxInt32(table[(object)"i"]);
-		color = RuntimeServices.UnboxInt32(table[(object)"c"]);
-		i0 = RuntimeServices.UnboxInt32(table[(object)"i0"]);
-		i1 = RuntimeServices.UnboxInt32(table[(object)"i1"]);
-		i2 = RuntimeServices.UnboxInt32(table[(object)"i2"]);
-		i3 = RuntimeServices.UnboxInt32(table[(object)"i3"]);
-		i4 = RuntimeServices.UnboxInt32(table[(object)"i4"]);
-		i5 = RuntimeServices.UnboxInt32(table[(object)"i5"]);
+		id = RuntimeServices.UnboxInt32(table["id"]);
+		index = RuntimeServices.UnboxInt32(table["i"]);
+		color = RuntimeServices.UnboxInt32(table["c"]);
+		i0 = RuntimeServices.UnboxInt32(table["i0"]);
+		i1 = RuntimeServices.UnboxInt32(table["i1"]);
+		i2 = RuntimeServices.UnboxInt32(table["i2"]);
+		i3 = RuntimeServices.UnboxInt32(table["i3"]);
+		i4 = RuntimeServices.UnboxInt32(table["i4"]);
+		i5 = RuntimeServices.UnboxInt32(table["i5"]);
 		skill = 0;
 		car = DRCarManager.getCar(index);
 		resetCarInfo();
