@@ -13,21 +13,18 @@ public class XMLNode : Boo.Lang.Hash
 
 	public virtual XMLNodeList GetNodeList(string path)
 	{
-		XMLNode node = (XMLNode)this;
-		return node.GetObject(path) as XMLNodeList;
+		return GetObject(path) as XMLNodeList;
 	}
 
 	public virtual XMLNode GetNode(string path)
 	{
-		XMLNode node = (XMLNode)this;
-		return node.GetObject(path) as XMLNode;
+		return GetObject(path) as XMLNode;
 	}
 
 	public virtual string GetValue(string path)
 	{
-		XMLNode node = (XMLNode)this;
 		// Null when the path ends on anything other than a string.
-		return node.GetObject(path) as string;
+		return GetObject(path) as string;
 	}
 
 	/// <summary>
@@ -46,21 +43,16 @@ public class XMLNode : Boo.Lang.Hash
 			if (inList)
 			{
 				object item = list[UnityBuiltins.parseInt(parts[i])];
-				object coerced = item;
-				if (!(coerced is XMLNode))
-				{
-					coerced = RuntimeServices.Coerce(coerced, typeof(XMLNode));
-				}
-				node = (XMLNode)coerced;
+				node = (XMLNode)item;
 				result = item;
 				inList = false;
 			}
 			else
 			{
-				result = node[(object)parts[i]];
+				result = node[parts[i]];
 				if (result is UnityScript.Lang.Array)
 				{
-					list = (XMLNodeList)(result as UnityScript.Lang.Array);
+					list = (XMLNodeList)result;
 					inList = true;
 				}
 				else
