@@ -12,7 +12,7 @@ public class AOTSafe
 		string b = null;
 		for (int i = 0; i < a.length; i++)
 		{
-			b = RuntimeServices.op_Addition(b, a[i].ToString());
+			b = b + a[i].ToString();
 		}
 		return b;
 	}
