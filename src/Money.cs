@@ -14,13 +14,13 @@ public class Money : MonoBehaviour{
     [NonSerialized]
     private static int fuel;
     [NonSerialized]
-    private static long t = 10000000;
+    private static long ticksPerSecond = 10000000;
     [NonSerialized]
     private static long interval = 300;
     [NonSerialized]
     private static long lastfueltime;
     [NonSerialized]
-    private static int l;
+    private static int updateCount;
     [NonSerialized]
     private static int isMusicOn;
     [NonSerialized]
@@ -73,23 +73,23 @@ public class Money : MonoBehaviour{
     }
 
     public virtual void  Update() {
-        l++;
-        if (l % 50 == 0) {
+        updateCount++;
+        if (updateCount % 50 == 0) {
             updateFuel();
         }
-        if (l > 100000) {
-            l = 0;
+        if (updateCount > 100000) {
+            updateCount = 0;
         }
     }
 
     public virtual void  updateFuel() {
-        var now = (DateTime.UtcNow.Ticks - 621355968000000000) / t;
+        var now = (DateTime.UtcNow.Ticks - 621355968000000000) / ticksPerSecond;
         var d = (now - lastfueltime) / interval;
         if (d > 0) {
             lastfueltime = lastfueltime + d * interval;
             PlayerPrefs.SetString("llt", (String.Empty + lastfueltime));
             setFuel((int)(fuel + d));
-            var me = new MessageFuelChange();
+            new MessageFuelChange();
         }
     }
 
@@ -158,14 +158,14 @@ public class Money : MonoBehaviour{
     }
 
     public static bool  fillFuel() {
-        bool isnot = false;
+        bool wasEmpty = false;
         if (fuel == 0) {
-            isnot = true;
+            wasEmpty = true;
         }
         fuel = 10;
         PlayerPrefs.SetInt("fuel", fuel);
         PlayerPrefs.Save();
-        return isnot;
+        return wasEmpty;
     }
 
     public static int  getFuel() {
@@ -185,13 +185,11 @@ public class Money : MonoBehaviour{
     }
 
     public static bool getMusic() {
-        var isOn = (isMusicOn == 0 ? false : true);
-        return isOn;
+        return (isMusicOn == 0 ? false : true);
     }
 
-    public static void setMusic(bool @is) {
-        bool istrue = true;
-        if (@is == istrue) {
+    public static void setMusic(bool on) {
+        if (on) {
             isMusicOn = 1;
         } else {
             isMusicOn = 0;
@@ -201,13 +199,11 @@ public class Money : MonoBehaviour{
     }
 
     public static bool getSound() {
-        var isOn = (isSoundOn == 0 ? false : true);
-        return isOn;
+        return (isSoundOn == 0 ? false : true);
     }
 
-    public static void setSound(bool @is) {
-        bool istrue = true;
-        if (@is == istrue) {
+    public static void setSound(bool on) {
+        if (on) {
             isSoundOn = 1;
         } else {
             isSoundOn = 0;
@@ -220,15 +216,15 @@ public class Money : MonoBehaviour{
         return visualLevel;
     }
 
-    public static void setVisual(int @is) {
-        if (@is < 0) {
-            @is = 0;
+    public static void setVisual(int level) {
+        if (level < 0) {
+            level = 0;
         }
-        if (@is > 2) {
-            @is = 2;
+        if (level > 2) {
+            level = 2;
         }
-        visualLevel = @is;
-        PlayerPrefs.SetInt("visual", @is);
+        visualLevel = level;
+        PlayerPrefs.SetInt("visual", level);
         PlayerPrefs.Save();
     }
 
