@@ -9,9 +9,8 @@ public class QuickRaceBonus : MonoBehaviour{
 	[NonSerialized]
 	public static Array cash;
 
-	public static float  getCash(int level, int stage, MILETYPE mieltype) {
-		var maxcash = 0.0f;
-		maxcash = RuntimeServices.UnboxSingle(cash[(level-1) * 4 + stage]);
+	public static float  getCash(int level, int stage, MILETYPE miletype) {
+		var maxcash = RuntimeServices.UnboxSingle(cash[(level-1) * 4 + stage]);
 		maxcash = Mathf.Floor ((maxcash));
 		return maxcash;
 	}  
