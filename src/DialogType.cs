@@ -1,6 +1,6 @@
 using System;
 
-/// <summary>The dialogs that Dia.setMessage shows; the other names are aliases the parts use.</summary>
+/// <summary>The dialogs that Dia.setMessage shows; the other names are aliases.</summary>
 [Serializable]
 public enum DialogType
 {

@@ -1,8 +1,8 @@
 using System;
 
 /// <summary>
-/// The parts name one race kind by several names; each extra name is an alias of the fullest.
-/// ML, TimeTrial, RaceGame and GAMETYPE_RACE are names the parts give the drag race; SE is the
+/// One race kind has several names; each extra name is an alias of the fullest.
+/// ML, TimeTrial, RaceGame and GAMETYPE_RACE are names of the drag race; SE is the
 /// timed tutorial race.
 /// </summary>
 [Serializable]
