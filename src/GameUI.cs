@@ -64,7 +64,7 @@ public class GameUI : MonoBehaviour
     public GameObject isBrake;
     private bool needUpdate = true;
     private int rpmNow;
-    private GameObject diaog;
+    private GameObject dialog;
     private bool hasDengStart;
     private bool isStart;
     private float deltaTime;
@@ -85,8 +85,8 @@ public class GameUI : MonoBehaviour
     private int frames;
     private float timeleft;
     private bool calFps;
-    private int cc;
-    private int cf;
+    private int fpsSum;
+    private int fpsIntervals;
 
     void Update()
     {
@@ -97,14 +97,15 @@ public class GameUI : MonoBehaviour
             timeleft -= Time.deltaTime;
 
             // Adds this frame's instantaneous rate. Each interval then adds its average, truncated
-            // to an int, to cc and bumps cf, so cc / cf is the average of the interval averages.
+            // to an int, to fpsSum and bumps fpsIntervals, so fpsSum / fpsIntervals is the average
+            // of the interval averages.
             accum += Time.timeScale / Time.deltaTime;
             ++frames;
 
             if (timeleft <= 0.0)
             {
-                cc = (int)((cc) + (accum / frames));
-                cf++;
+                fpsSum = (int)((fpsSum) + (accum / frames));
+                fpsIntervals++;
                 timeleft = updateInterval;
                 accum = 0.0f;
                 frames = 0;
@@ -367,7 +368,7 @@ public class GameUI : MonoBehaviour
         if (!(hint == null)) hintBg.active = false;
         if (!(result == null)) result.active = false;
         shiftPanel.active = false;
-        diaog = null;
+        dialog = null;
         rpmRotate = 90;
         greenrpmRotate = -45;
         bluerpmRotate = -45;
@@ -482,7 +483,7 @@ public class GameUI : MonoBehaviour
 
     public void _GameFinish(MessageGameFinish msg)
     {
-        if (!(diaog == null)) diaog.active = false;
+        if (!(dialog == null)) dialog.active = false;
         // The result screen is loaded once, parented to P with unit scale, and reused.
         if (ResultScene == null)
         {
@@ -494,7 +495,7 @@ public class GameUI : MonoBehaviour
         if (calFps == true)
         {
             // A result under 50 stores "ft" as 1, so the measurement isn't repeated on later runs.
-            var fps = cc / cf;
+            var fps = fpsSum / fpsIntervals;
             if (fps < 50)
             {
                 var mds = new MessageShowDialog(DialogType.DIALOG_FPS);
@@ -618,8 +619,8 @@ public class GameUI : MonoBehaviour
     public void pause()
     {
         // The dialog is created once and reused; _GameFinish hides it.
-        if (diaog == null) diaog = ((GameObject)(UnityEngine.Object.Instantiate(Resources.Load("scene/GameDialog"))));
-        diaog.active = true;
+        if (dialog == null) dialog = ((GameObject)(UnityEngine.Object.Instantiate(Resources.Load("scene/GameDialog"))));
+        dialog.active = true;
     }
 
     public void niro()

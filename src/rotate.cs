@@ -35,7 +35,7 @@ public class rotate : MonoBehaviour {
 	
 	
 	bool needUpdate = true;
-	GameObject diaog;
+	GameObject dialog;
 	
 	bool hasDengStart = false;
 	bool isStart = false;
@@ -68,8 +68,8 @@ public class rotate : MonoBehaviour {
 	private bool calFps = false;
 	
 	
-	int cc;
-	int cf;
+	int fpsSum;
+	int fpsIntervals;
 	
 	public void Update () {
 		// b is reset to 0 in Init and incremented below, so the zones are redrawn only on the
