@@ -164,10 +164,10 @@ public class GameUI : MonoBehaviour
             setMph((int)(playerVehicle.mph));
             nowmph = (int)(playerVehicle.mph);
         }
-        if (gearn != (int)(playerVehicle.gear))
+        if (gearn != playerVehicle.gear)
         {
-            setGearSprite((int)(playerVehicle.gear));
-            gearn = (int)(playerVehicle.gear);
+            setGearSprite(playerVehicle.gear);
+            gearn = playerVehicle.gear;
         }
         if (rpmNow != playerVehicle.rpm)
         {
@@ -176,30 +176,28 @@ public class GameUI : MonoBehaviour
         }
         if (GameInfo.gametype == GameType.RaceGame)
         {
-            (time.text) = ((string.Empty) + (Mathf.Floor(((float)(playerVehicle.time))*(100))/(100f)).ToString("F2")) + "s";
+            (time.text) = ((string.Empty) + (Mathf.Floor((playerVehicle.time)*(100))/(100f)).ToString("F2")) + "s";
             (time.color) = new Color(1, 1, 1);
         }
         else
         {
-            var a = default(float);
             // Time-limited modes count down to GameInfo.targetTime, stop at zero, and turn red
             // under ten seconds.
-            a = GameInfo.targetTime - playerVehicle.time;
-            if (a <= 0) a = 0;
-            (time.text) = ((string.Empty) + (Mathf.Floor(((float)(a))*(100))/(100f)).ToString("F2")) + "s";
-            if (a < 10) (time.color) = new Color(1, 0, 0);
+            var remaining = GameInfo.targetTime - playerVehicle.time;
+            if (remaining <= 0) remaining = 0;
+            (time.text) = ((string.Empty) + (Mathf.Floor((remaining)*(100))/(100f)).ToString("F2")) + "s";
+            if (remaining < 10) (time.color) = new Color(1, 0, 0);
             else (time.color) = new Color(1, 1, 1);
         }
         // Distance covered over track length; for example 201 of 402 gives "50.0%".
-        var b = playerVehicle.s / playerVehicle.totalLength;
-        meProgressValue = b;
+        meProgressValue = playerVehicle.s / playerVehicle.totalLength;
         (progress.text) = ((string.Empty) + (meProgressValue * 100f).ToString("F1")) + "%";
         if (playerVehicle.nitroAvailable) nitroP = 1f;
-        else nitroP = 1 - Mathf.Clamp01(((float)(playerVehicle.time - playerVehicle.nitroStartTime)) / (playerVehicle.nitroDuration));
+        else nitroP = 1 - Mathf.Clamp01((playerVehicle.time - playerVehicle.nitroStartTime) / (playerVehicle.nitroDuration));
         // Only positive values are written, so the slider keeps its last positive value rather
         // than reaching zero.
         if (nitroP > 0) (niroProgress.sliderValue) = nitroP;
-        if ((bool)(playerVehicle.wheelSpin) == true)
+        if (playerVehicle.wheelSpin == true)
         {
             if (slip.active != true) slip.active = true;
         }
@@ -207,26 +205,26 @@ public class GameUI : MonoBehaviour
         if (GameInfo.gametype == GameType.FightGame) (life.value) = (((float)(playerVehicle.life)) / (100f));
         // Shift zones depend on the gear, so they are redrawn only when it changes. The per-gear
         // arrays are indexed by gear - 1.
-        if (oldGear != (int)(playerVehicle.gear))
+        if (oldGear != playerVehicle.gear)
         {
-            if ((int)(playerVehicle.gear) > 0 && (bool)(blueLabel.active) != true) blueLabel.active = true;
+            if (playerVehicle.gear > 0 && blueLabel.active != true) blueLabel.active = true;
             rotaRed2(minRed, maxRed);
             // Green is the optimal shift window and blue is the band just below it; both are
             // capped at maxRpm. Gear 0 has no shift window.
-            if ((int)(playerVehicle.gear) > 0)
+            if (playerVehicle.gear > 0)
             {
-                minGreen = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
-                maxGreen = (int)(playerVehicle.optimalShiftRPMupper[((int)(playerVehicle.gear) - 1)]);
+                minGreen = (int)(playerVehicle.optimalShiftRPMlower[(playerVehicle.gear - 1)]);
+                maxGreen = (int)(playerVehicle.optimalShiftRPMupper[(playerVehicle.gear - 1)]);
                 if (maxGreen > maxRpm) maxGreen = (int)(maxRpm);
                 if (minGreen > maxRpm) minGreen = (int)(maxRpm);
                 rotaGreen(minGreen, maxGreen);
-                minBlue = (int)(playerVehicle.optimalShiftRPMlower2[((int)(playerVehicle.gear) - 1)]);
-                maxBlue = (int)(playerVehicle.optimalShiftRPMlower[((int)(playerVehicle.gear) - 1)]);
+                minBlue = (int)(playerVehicle.optimalShiftRPMlower2[(playerVehicle.gear - 1)]);
+                maxBlue = (int)(playerVehicle.optimalShiftRPMlower[(playerVehicle.gear - 1)]);
                 if (maxBlue > maxRpm) maxBlue = (int)(maxRpm);
                 if (minBlue > maxRpm) minBlue = (int)(maxRpm);
                 rotaBlue(minBlue, maxBlue);
             }
-            oldGear = (int)(playerVehicle.gear);
+            oldGear = playerVehicle.gear;
             // The throttle prompt shows only in gear 0. The shift panel appears only in a race
             // once a gear is engaged.
             if (oldGear != 0)
@@ -498,7 +496,7 @@ public class GameUI : MonoBehaviour
             var fps = fpsSum / fpsIntervals;
             if (fps < 50)
             {
-                var mds = new MessageShowDialog(DialogType.DIALOG_FPS);
+                new MessageShowDialog(DialogType.DIALOG_FPS);
                 PlayerPrefs.SetInt("ft", 1);
                 PlayerPrefs.Save();
             }
@@ -587,9 +585,9 @@ public class GameUI : MonoBehaviour
         // rotated so its end sits at mar. On an 8000 dial with mar 7000, that is -45 + 33.75 =
         // -11.25 degrees.
         var p1 = (mar - mir) / (this.displayMaxRPM);
-        var ps = ((float)(p1)) * (270f);
+        var ps = p1 * (270f);
         (blueLabel.fillAmount) = getFillRate(ps);
-        var p2 = (1 - (float)(mar) / (this.displayMaxRPM)) * 270;
+        var p2 = (1 - mar / (this.displayMaxRPM)) * 270;
         var eg = -45 + p2;
         blueLabel.transform.eulerAngles = new Vector3(0, 0, eg);
         bluerpmRotate = (int)(eg);
@@ -598,9 +596,9 @@ public class GameUI : MonoBehaviour
     public void rotaGreen(float mir, float mar)
     {
         var p1 = (mar - mir) / (this.displayMaxRPM);
-        var ps = (float)(p1) * 270f;
+        var ps = p1 * 270f;
         (greenLabel.fillAmount) = getFillRate(ps);
-        var p2 = (1 - (float)(mar) / (this.displayMaxRPM)) * 270;
+        var p2 = (1 - mar / (this.displayMaxRPM)) * 270;
         var eg = -45 + p2;
         greenLabel.transform.eulerAngles = new Vector3(0, 0, eg);
         greenrpmRotate = (int)(eg);
@@ -609,7 +607,7 @@ public class GameUI : MonoBehaviour
     public void rotaRed2(float mir, float mar)
     {
         var p1 = (mar - mir) / (this.displayMaxRPM);
-        var ps = ((float)(p1)) * 270f;
+        var ps = p1 * 270f;
         (redLabel.fillAmount) = getFillRate(ps);
     }
 
