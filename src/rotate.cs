@@ -72,9 +72,9 @@ public class rotate : MonoBehaviour {
 	int fpsIntervals;
 	
 	public void Update () {
-		// b is reset to 0 in Init and incremented below, so the zones are redrawn only on the
-		// first Update.
-		if(b > 0){
+		// updateCount is reset to 0 in Init and incremented below, so the zones are redrawn
+		// only on the first Update.
+		if(updateCount > 0){
 			return;
 		}
 		blueLabel.active = true;
@@ -88,7 +88,7 @@ public class rotate : MonoBehaviour {
 		if (minBlue > maxRpm) minBlue = (int)maxRpm;
 		rotaBlue(minBlue, maxBlue);
 		
-		b ++;
+		updateCount ++;
 	}
 	
 	/// <summary>
@@ -193,58 +193,58 @@ public class rotate : MonoBehaviour {
 		rotaBlue(minBlue, maxBlue);
 		blueLabel.active = false;
 		
-		b = 0;
+		updateCount = 0;
 	}
 	
 	float maxRpm = 0;
 	float minBule = 0;
 	
-	int b = 0;
+	int updateCount = 0;
 	
 	
 	
 	public void  rotaBlue ( float mir ,   float mar   ) {
-		float proportion = (mar - mir) / ((float)displayMaxRPM);
+		float proportion = (mar - mir) / displayMaxRPM;
 		float r = proportion * 180;
 		
 		blueLabel.sliderValue = getFillRate(r);
 		
-		float f=(1 - mar / ((float)displayMaxRPM))*180;
+		float f=(1 - mar / displayMaxRPM)*180;
 		
 		Debug.Log("..............blue " + f);
 		
 		float ae = f;
 		// Rotate is relative, so the previously applied angle is undone first. For 5000 of 8000
 		// this gives (1 - 0.625) * 180 = 67.5 degrees.
-		blueLabel.transform.Rotate(new Vector3((float)0, (float)0, ( - bluerpmRotate + ae)));
+		blueLabel.transform.Rotate(new Vector3(0, 0, ( - bluerpmRotate + ae)));
 		bluerpmRotate=ae;
 	}
 	
 	public void  rotaGreen ( float mir ,   float mar   ) {
-		float proportion = (mar - mir) / ((float)displayMaxRPM);
+		float proportion = (mar - mir) / displayMaxRPM;
 		float r = proportion * 180;
 		
 		greenLabel.sliderValue = getFillRate(r);
 		
-		float f=(1 - mar / ((float)displayMaxRPM))*180;
+		float f=(1 - mar / displayMaxRPM)*180;
 		
 		Debug.Log("...........green " + f);
 		
 		float ae = f;
-		greenLabel.transform.Rotate(new Vector3((float)0, (float)0, ( - greenrpmRotate + ae)));
+		greenLabel.transform.Rotate(new Vector3(0, 0, ( - greenrpmRotate + ae)));
 		greenrpmRotate=ae;
 	}
 	
 	public void  rotaRed2 ( float mir ,   float mar   ){
-		float f = (mar - mir) / ((float)displayMaxRPM) * 180;
+		float f = (mar - mir) / displayMaxRPM * 180;
 		print ("rotaRed2.............................." + f);
 		redLabel.sliderValue = getFillRate(f);
 	}
 	
 	public void  rotaRed ( float mir ,   float mar   ) {
-		float proportion = 1-(mar - mir) / ((float)displayMaxRPM);
+		float proportion = 1-(mar - mir) / displayMaxRPM;
 		
-		float angle = proportion/90 / 0.017453292f;
+		float angle = proportion/90 / Mathf.Deg2Rad;
 		
 		angle = 1f - angle;
 		
