@@ -40,14 +40,14 @@ using System.Collections.Generic;
 	public float tdtarget;
 	public virtual IEnumerator PlaySequences ()
 	{
-		int to = seqA.Length;
+		int count = seqA.Length;
 		UnityScript.Lang.Array seqArr = new UnityScript.Lang.Array();
-		for(int l = 0; l < to; l++) seqArr.Push( l );
+		for(int l = 0; l < count; l++) seqArr.Push( l );
 		seqArr.sort((x, y) => Random.Range(0f,1f) <= 0.5f?-1:1);
 		for (int i = 0; state==stateType.Showing; i++) 
 		{
-			if(i >= to)i = 0;
-			int ri = Random.Range (0, to);
+			if(i >= count)i = 0;
+			int ri = Random.Range (0, count);
 			if(Random.Range(0f,1f) <= 0.5f)yield return StartCoroutine(PlaySequence(seqA[(int)seqArr[i]], seqB[(int)seqArr[i]], seqT[(int)seqArr[i]],false));
 			else yield return StartCoroutine(PlaySequence(seqA[(int)seqArr[i]], seqB[(int)seqArr[i]], seqT[(int)seqArr[i]],true));
 		}
