@@ -42,8 +42,7 @@ public class IntroCamera : MonoBehaviour {
 	}
 	
 	public virtual IEnumerator PlaySequences(Transform[] seqA,Transform[] seqB,float[] seqT){
-		int seq_count=0;
-		seq_count=seqA.Length;
+		int seq_count=seqA.Length;
 		
 		UnityScript.Lang.Array seqArr=new UnityScript.Lang.Array();//声明
 		for(int i=0;i<seq_count;i++)
@@ -57,9 +56,9 @@ public class IntroCamera : MonoBehaviour {
 			if(i_tmp>=seq_count) i_tmp=0;
 			int ri=Random.Range(0,seq_count);
 			if(Random.Range(0f,1f)>0.5f)
-				yield return StartCoroutine(PlaySequence(seqA[int.Parse(seqArr[i_tmp].ToString())],seqB[int.Parse(seqArr[i_tmp].ToString())],seqT[int.Parse(seqArr[i_tmp].ToString())],true));
+				yield return StartCoroutine(PlaySequence(seqA[(int)seqArr[i_tmp]],seqB[(int)seqArr[i_tmp]],seqT[(int)seqArr[i_tmp]],true));
 			else
-				yield return StartCoroutine(PlaySequence(seqA[int.Parse(seqArr[i_tmp].ToString())],seqB[int.Parse(seqArr[i_tmp].ToString())],seqT[int.Parse(seqArr[i_tmp].ToString())],false));
+				yield return StartCoroutine(PlaySequence(seqA[(int)seqArr[i_tmp]],seqB[(int)seqArr[i_tmp]],seqT[(int)seqArr[i_tmp]],false));
 			i_tmp++;
 		}
 	}
