@@ -24,9 +24,9 @@ public class GarageCamera : MonoBehaviour
 
     void Update()
     {
-        float f;
-        Quaternion m;
-        Vector3 s;
+        float yaw;
+        Quaternion rotation;
+        Vector3 angles;
         if (Input.touchCount > 0)
         {
             if (Input.GetTouch(0).phase == TouchPhase.Began)
@@ -81,12 +81,12 @@ public class GarageCamera : MonoBehaviour
         if (isRotate)
         {
             // Only yaw changes; pitch and roll keep their values.
-            f = carCamera.rotation.eulerAngles.y + Time.deltaTime * speed;
-            m = carCamera.rotation;
-            s = m.eulerAngles;
-            s.y = f;
-            m.eulerAngles = s;
-            carCamera.rotation = m;
+            yaw = carCamera.rotation.eulerAngles.y + Time.deltaTime * speed;
+            rotation = carCamera.rotation;
+            angles = rotation.eulerAngles;
+            angles.y = yaw;
+            rotation.eulerAngles = angles;
+            carCamera.rotation = rotation;
         }
     }
 
