@@ -76,8 +76,7 @@ public class reachEndlineCamera : MonoBehaviour {
 	
 	public virtual void StartPlaying(){
 		Debug.Log("showend in cam");
-		Transform tar=GameObject.Find("playerCar").transform;
-		target=tar;
+		target=GameObject.Find("playerCar").transform;
 		playing=true;
 	}
 }
