@@ -46,17 +46,14 @@ public class SnapshotCameraScript : MonoBehaviour
             return;
         }
         transform.parent = snapTarget.transform;
-        float xpos = -9.799895f;
         Vector3 positionX = transform.localPosition;
-        positionX.x = xpos;
+        positionX.x = -9.799895f;
         transform.localPosition = positionX;
-        float ypos = 4.415478f;
         Vector3 positionY = transform.localPosition;
-        positionY.y = ypos;
+        positionY.y = 4.415478f;
         transform.localPosition = positionY;
-        float zpos = 13.23516f;
         Vector3 positionZ = transform.localPosition;
-        positionZ.z = zpos;
+        positionZ.z = 13.23516f;
         transform.localPosition = positionZ;
         float tilt = 12.08615f;
         Vector3 anglesX = transform.localEulerAngles;
@@ -88,24 +85,24 @@ public class SnapshotCameraScript : MonoBehaviour
             return false;
         }
     }
-    public virtual void ChangeLayersRecursively(GameObject trans, int l)
+    public virtual void ChangeLayersRecursively(GameObject go, int layer)
     {
-        trans.layer = l;
-        System.Collections.IEnumerator iterator1 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(trans.transform);
-        while (iterator1.MoveNext())
+        go.layer = layer;
+        System.Collections.IEnumerator iterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(go.transform);
+        while (iterator.MoveNext())
         {
-            Transform child = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(iterator1.Current, typeof(Transform));
-            ChangeLayersRecursively(child.gameObject, l);
-            UnityScript.Lang.UnityRuntimeServices.Update(iterator1, child);
+            Transform child = (Transform)iterator.Current;
+            ChangeLayersRecursively(child.gameObject, layer);
+            UnityScript.Lang.UnityRuntimeServices.Update(iterator, child);
         }
     }
     public static void ChangeLayerRecursively(Transform t, int layer)
     {
         t.gameObject.layer = layer;
-        System.Collections.IEnumerator iterator2 = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(t);
-        while (iterator2.MoveNext())
+        System.Collections.IEnumerator iterator = UnityScript.Lang.UnityRuntimeServices.GetEnumerator(t);
+        while (iterator.MoveNext())
         {
-            Transform child = (Transform)Boo.Lang.Runtime.RuntimeServices.Coerce(iterator2.Current, typeof(Transform));
+            Transform child = (Transform)iterator.Current;
             ChangeLayerRecursively(child, layer);
         }
     }
@@ -115,8 +112,7 @@ public class SnapshotCameraScript : MonoBehaviour
     }
     public virtual bool TakeSnapshot(string filename, bool save)
     {
-        Vector2 resolution = default(Vector2);
-        resolution = new Vector2(400, 207);
+        Vector2 resolution = new Vector2(400, 207);
         if (carTexture) carTexture.Release();
         carTexture = new RenderTexture((int)resolution.x, (int)resolution.y, 24, RenderTextureFormat.ARGB32);
         carTexture.filterMode = FilterMode.Trilinear;
