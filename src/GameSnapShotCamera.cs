@@ -35,8 +35,7 @@ public class GameSnapShotCamera : MonoBehaviour
 	public virtual bool TakeSnapshot(GameObject car, int index)
 	{
 		RenderTexture texture = null;
-		Vector2 size = default(Vector2);
-		size = new Vector2(130, 130);
+		Vector2 size = new Vector2(130, 130);
 		if (index == 0)
 		{
 			if (car1snapshot) car1snapshot.Release();
