@@ -29,23 +29,22 @@ public class IconSnapshotCameraScript : MonoBehaviour
 
 	public virtual bool TakeSnapshot(string filename, bool save)
 	{
-		Texture2D newSnapId = null;
+		Texture2D snapshot = null;
 		RenderTexture texture = null;
-		Vector2 size = default(Vector2);
-		size = new Vector2(1280, 800);
+		Vector2 size = new Vector2(1280, 800);
 		texture = new RenderTexture((int)(size.x), (int)(size.y), 32, RenderTextureFormat.ARGB32);
 		cam.targetTexture = texture;
 		RenderTexture.active = texture;
 		cam.Render();
 		if (save)
 		{
-			newSnapId = new Texture2D((int)(size.x), (int)(size.y), TextureFormat.ARGB32, false);
-			newSnapId.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0, false);
-			byte[] img = newSnapId.EncodeToPNG();
+			snapshot = new Texture2D((int)(size.x), (int)(size.y), TextureFormat.ARGB32, false);
+			snapshot.ReadPixels(new Rect(0, 0, texture.width, texture.height), 0, 0, false);
+			byte[] img = snapshot.EncodeToPNG();
 			Debug.Log(Application.persistentDataPath);
-			string path = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(Application.persistentDataPath, "/"), filename), ".png");
+			string path = Application.persistentDataPath + "/" + filename + ".png";
 			System.IO.File.WriteAllBytes(path, img);
-			UnityEngine.Object.Destroy(newSnapId);
+			UnityEngine.Object.Destroy(snapshot);
 		}
 		cam.targetTexture = null;
 		RenderTexture.active = null;
