@@ -693,10 +693,10 @@ public class GameUI : MonoBehaviour
     {
         // The needle sits at 135 degrees at zero and -135 at the dial maximum; 4000 of 8000 points
         // straight up (0).
-        var ds = rpm / displayMaxRPM;
-        var steel = ds * 270;
-        var drs = 135 - steel;
-        zhen.transform.eulerAngles = new Vector3(0, 0, drs);
+        var share = rpm / displayMaxRPM;
+        var sweep = share * 270;
+        var angle = 135 - sweep;
+        zhen.transform.eulerAngles = new Vector3(0, 0, angle);
     }
 
     public void Main()
