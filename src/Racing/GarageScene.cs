@@ -267,16 +267,16 @@ namespace Racing
 		void snapshot(){
 			snapshotCamera.enabled=true;
 			
-			string s1=car.tag;
+			string carTag=car.tag;
 			car.tag="SnapTarget";
-			string s2=garage.tag;
+			string garageTag=garage.tag;
 			garage.tag="SnapTarget";
 			Global.ChangeLayersRecursively( car, 11 );
 			Global.ChangeLayersRecursively( garage, 11 );
 			snapshotCameraScript.TakeSnapshot("" + MyCarsManager.getCar(screenCarid).id);
 			Global.ChangeLayersRecursively(car,9);
 			Global.ChangeLayersRecursively( garage, 9 );
-			car.tag=s1;garage.tag=s2;
+			car.tag=carTag;garage.tag=garageTag;
 			snapshotCamera.enabled=false;
 		}
 		
@@ -588,21 +588,21 @@ namespace Racing
 			myCarsBottomBar.active=true;
 			if(isAnimation)
 			{
-				TweenPosition paintBottomBarMove=TweenPosition.Begin(myCarsBottomBar,0.6f,new Vector3(0,0,0));
-				paintBottomBarMove.from=new Vector3(0,-360,0);
-				paintBottomBarMove.to=new Vector3(0,-240,0);
+				TweenPosition myCarsBarMove=TweenPosition.Begin(myCarsBottomBar,0.6f,new Vector3(0,0,0));
+				myCarsBarMove.from=new Vector3(0,-360,0);
+				myCarsBarMove.to=new Vector3(0,-240,0);
 			}
 			
 			// Item names must follow list order ("cm0", "cm1", ...) because myCarsOnCenter maps a
 			// name back to a car index.
 			for(int i=0;i<MyCarsManager.getCarNumber();i++){
 				RealCar car=MyCarsManager.getCar(i);
-				GameObject RaceScene = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
-	    		RaceScene.transform.parent = myCarsGrid.transform;
+				GameObject item = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
+	    		item.transform.parent = myCarsGrid.transform;
 				
-				RaceScene.transform.localScale = new Vector3 (1, 1, 1);
-				RaceScene.name="cm" +(i);
-				brandItems.Add(RaceScene);
+				item.transform.localScale = new Vector3 (1, 1, 1);
+				item.name="cm" +(i);
+				brandItems.Add(item);
 				
 			
 			}
@@ -618,17 +618,17 @@ namespace Racing
 			yield return new WaitForSeconds (0f);
 			myCarsGrid.Reposition();
 			
-			int libraryerIndex=0;
+			int selectedIndex=0;
 			// Find the selected car in the list by id so the list opens on it. Index 0 is used if
 			// no id matches.
 			for(int i=0;i<MyCarsManager.getCarNumber();i++){
 				if(MyCarsManager.getMyCar().id==MyCarsManager.getCar(i).id){
-					libraryerIndex=i;	
+					selectedIndex=i;	
 					break;
 				}
 			}
 			
-			screenCarid=libraryerIndex;
+			screenCarid=selectedIndex;
 			StartCoroutine(ShowCar());
 			yield return new WaitForSeconds (0f);
 			
@@ -747,12 +747,12 @@ namespace Racing
 			}else{
 				
 				for(int i=0;i<MyCarsManager.getMyCar().car.colors.Count;i++){
-					GameObject ColorItem = (GameObject)Instantiate (Resources.Load ("UI/cardealer/ColorBottomItem"), colorGrid.transform.position, colorGrid.transform.rotation);
-		    		ColorItem.transform.parent = colorGrid.transform;
+					GameObject item = (GameObject)Instantiate (Resources.Load ("UI/cardealer/ColorBottomItem"), colorGrid.transform.position, colorGrid.transform.rotation);
+		    		item.transform.parent = colorGrid.transform;
 					
-					ColorItem.transform.localScale = new Vector3 (1, 1, 1);
-					ColorItem.name="col" +(i);
-					ColorItem ci=(ColorItem)ColorItem.GetComponent("ColorItem");
+					item.transform.localScale = new Vector3 (1, 1, 1);
+					item.name="col" +(i);
+					ColorItem ci=(ColorItem)item.GetComponent("ColorItem");
 					ci.setColor(MyCarsManager.getMyCar().car.colors[i].color_index);
 					
 					
@@ -761,7 +761,7 @@ namespace Racing
 					// Substring(3).
 					GameObject button=GameObject.Find("UI/Camera/Paint/ScrollView/Grid/col" + i);
 					UIEventListener.Get (button).onClick = PaintItemButtonClick;
-					colorItems.Add(ColorItem);
+					colorItems.Add(item);
 					
 				}
 				
@@ -793,7 +793,7 @@ namespace Racing
 		
 		void PaintItemButtonClick(GameObject go){
 			SoundManager.instance.PlayClick();
-			float tme=0.5f;
+			float duration=0.5f;
 			string ns=go.name.Substring(3);
 			int i=int.Parse(ns);
 		
@@ -803,22 +803,22 @@ namespace Racing
 				// This fallback palette starts at 1: swatches 1..21 map to slots 0..20, and any
 				// other index changes nothing.
 				if( i>=1 && i<=21){
-					StartCoroutine(Global.changeColor(car,paint_color1[i-1],paint_color1[i-1],tme));
+					StartCoroutine(Global.changeColor(car,paint_color1[i-1],paint_color1[i-1],duration));
 				}
 			}else{
 				// Stored color parts run 0..255 and Color needs 0..1, so 128 becomes about 0.502.
-				Color cl1=new Color();
-				cl1.r=MyCarsManager.getMyCar().car.colors[i].r/255f;
-				cl1.g=MyCarsManager.getMyCar().car.colors[i].g/255f;
-				cl1.b=MyCarsManager.getMyCar().car.colors[i].b/255f;
+				Color color1=new Color();
+				color1.r=MyCarsManager.getMyCar().car.colors[i].r/255f;
+				color1.g=MyCarsManager.getMyCar().car.colors[i].g/255f;
+				color1.b=MyCarsManager.getMyCar().car.colors[i].b/255f;
 				
 				
-				Color cl2=new Color();
-				cl2.r=MyCarsManager.getMyCar().car.colors[i].r2/255f;
-				cl2.g=MyCarsManager.getMyCar().car.colors[i].g2/255f;
-				cl2.b=MyCarsManager.getMyCar().car.colors[i].b2/255f;
+				Color color2=new Color();
+				color2.r=MyCarsManager.getMyCar().car.colors[i].r2/255f;
+				color2.g=MyCarsManager.getMyCar().car.colors[i].g2/255f;
+				color2.b=MyCarsManager.getMyCar().car.colors[i].b2/255f;
 					
-				StartCoroutine(Global.changeColor(car,cl1,cl2,tme));
+				StartCoroutine(Global.changeColor(car,color1,color2,duration));
 			
 			}
 		}
@@ -868,44 +868,44 @@ namespace Racing
 				}
 				// Vertical drag tilts the camera pitch, and dy loses 2*deltaTime of itself each
 				// frame, so a flick eases out instead of stopping dead.
-				float cpx=carCamera.rotation.eulerAngles.x-Time.deltaTime*dy*800;
+				float pitch=carCamera.rotation.eulerAngles.x-Time.deltaTime*dy*800;
 				dy-=Time.deltaTime*dy*2;
 				
 				// eulerAngles.x is always read back in 0..360, so tilting below zero shows up near
 				// 360. Pitch above 17 (up to 100) is held at 17, and a wrapped value above 300 or
 				// anything under 2.07 is held at 2.07.
-				if(cpx>17 && cpx<100 ){
-					cpx=17;
+				if(pitch>17 && pitch<100 ){
+					pitch=17;
 				}
-				if(cpx>300 || cpx<2.07f ){
-					cpx=2.07f;
+				if(pitch>300 || pitch<2.07f ){
+					pitch=2.07f;
 				}
 				
 				float deltaTimetemp=Time.deltaTime;
-				float cpy=carCamera.rotation.eulerAngles.y;
+				float yaw=carCamera.rotation.eulerAngles.y;
 				// Advance the spin in fixed 0.003 s steps so that how far the car turns and how
 				// fast dx fades do not depend on frame rate. Each step adds 4.8*dx degrees and
 				// keeps 99.4% of dx; at 60 fps (about 0.0167 s) that is five whole steps plus
 				// about 0.0017 s handled below.
 				while(deltaTimetemp>0.003f){
-					cpy+=0.003f*dx*1600;
+					yaw+=0.003f*dx*1600;
 					dx-=0.003f*dx*2;
 					deltaTimetemp-=0.003f;
 				}
 				
 				
-				cpy+=deltaTimetemp*dx*1600;
+				yaw+=deltaTimetemp*dx*1600;
 				dx-=deltaTimetemp*dx*2;
-				carCamera.eulerAngles=new Vector3(cpx,cpy,carCamera.rotation.eulerAngles.z);				
+				carCamera.eulerAngles=new Vector3(pitch,yaw,carCamera.rotation.eulerAngles.z);				
 				
 				float speedUV;
 				// Move the viewing camera along z against the pitch change, one unit per 8
 				// degrees. For example, a pitch 8 degrees above originCarCamera moves it 1 unit
 				// toward negative z from originRealCameraPos.
-				float ss=cpx-originCarCamera.eulerAngles.x;
-				ss/=8;
+				float zOffset=pitch-originCarCamera.eulerAngles.x;
+				zOffset/=8;
 		
-				ss*=-1;
+				zOffset*=-1;
 			
 				float cost=carCamera.eulerAngles.y;
 				
@@ -925,7 +925,7 @@ namespace Racing
 				cost*=0.5f;
 			
 				
-				realCarCamera.localPosition=new Vector3(realCarCamera.localPosition.x,realCarCamera.localPosition.y,originRealCameraPos.localPosition.z+ss);
+				realCarCamera.localPosition=new Vector3(realCarCamera.localPosition.x,realCarCamera.localPosition.y,originRealCameraPos.localPosition.z+zOffset);
 				
 				// Once both speeds fall under 0.01 the spin ends and isRotate is cleared, so
 				// Update does no more work until the next drag.
@@ -967,29 +967,29 @@ namespace Racing
 					return;
 				}
 				
-				int idex=MyCarsManager.getCar(screenCarid).getColorIndex();
-				Debug.Log("car color my cars " + idex);
-				color1.r=MyCarsManager.getCar(screenCarid).car.colors[idex].r/255f;
-				color1.g=MyCarsManager.getCar(screenCarid).car.colors[idex].g/255f;
-				color1.b=MyCarsManager.getCar(screenCarid).car.colors[idex].b/255f;
+				int colorIndex=MyCarsManager.getCar(screenCarid).getColorIndex();
+				Debug.Log("car color my cars " + colorIndex);
+				color1.r=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].r/255f;
+				color1.g=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].g/255f;
+				color1.b=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].b/255f;
 				
-				color2.r=MyCarsManager.getCar(screenCarid).car.colors[idex].r2/255f;
-				color2.g=MyCarsManager.getCar(screenCarid).car.colors[idex].g2/255f;
-				color2.b=MyCarsManager.getCar(screenCarid).car.colors[idex].b2/255f;
+				color2.r=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].r2/255f;
+				color2.g=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].g2/255f;
+				color2.b=MyCarsManager.getCar(screenCarid).car.colors[colorIndex].b2/255f;
 				
 			}else{
 				if(!MyCarsManager.getMyCar().car.canChangeColor()){
 					return;
 				}
-				int idex=MyCarsManager.getMyCar().getColorIndex();
-				Debug.Log("car color normal " + idex);
-				color1.r=MyCarsManager.getMyCar().car.colors[idex].r/255f;
-				color1.g=MyCarsManager.getMyCar().car.colors[idex].g/255f;
-				color1.b=MyCarsManager.getMyCar().car.colors[idex].b/255f;
+				int colorIndex=MyCarsManager.getMyCar().getColorIndex();
+				Debug.Log("car color normal " + colorIndex);
+				color1.r=MyCarsManager.getMyCar().car.colors[colorIndex].r/255f;
+				color1.g=MyCarsManager.getMyCar().car.colors[colorIndex].g/255f;
+				color1.b=MyCarsManager.getMyCar().car.colors[colorIndex].b/255f;
 				
-				color2.r=MyCarsManager.getMyCar().car.colors[idex].r2/255f;
-				color2.g=MyCarsManager.getMyCar().car.colors[idex].g2/255f;
-				color2.b=MyCarsManager.getMyCar().car.colors[idex].b2/255f;
+				color2.r=MyCarsManager.getMyCar().car.colors[colorIndex].r2/255f;
+				color2.g=MyCarsManager.getMyCar().car.colors[colorIndex].g2/255f;
+				color2.b=MyCarsManager.getMyCar().car.colors[colorIndex].b2/255f;
 				
 			}
 			
@@ -1034,9 +1034,9 @@ namespace Racing
 				StartCoroutine(ShowCar());
 				StartCoroutine(Global.markAnimationFalse(2f));
 				
-				TweenPosition paintMove=TweenPosition.Begin(myCarsBottomBar,0.6f,new Vector3(0,0,0));
-				paintMove.from=new Vector3(0,-240,0);
-				paintMove.to=new Vector3(0,-360,0);
+				TweenPosition myCarsMove=TweenPosition.Begin(myCarsBottomBar,0.6f,new Vector3(0,0,0));
+				myCarsMove.from=new Vector3(0,-240,0);
+				myCarsMove.to=new Vector3(0,-360,0);
 				
 				yield return new WaitForSeconds (0.6f);
 				
@@ -1156,12 +1156,12 @@ namespace Racing
 			
 			for(int i=0;i<MyCarsManager.getCarNumber();i++){
 				RealCar libCar=MyCarsManager.getCar(i);
-				GameObject RaceScene = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
-	    		RaceScene.transform.parent = myCarsGrid.transform;
+				GameObject item = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
+	    		item.transform.parent = myCarsGrid.transform;
 				
-				RaceScene.transform.localScale = new Vector3 (1, 1, 1);
-				RaceScene.name="cm" +(i);
-				brandItems.Add(RaceScene);
+				item.transform.localScale = new Vector3 (1, 1, 1);
+				item.name="cm" +(i);
+				brandItems.Add(item);
 				
 			
 			}
