@@ -317,8 +317,7 @@ namespace Racing
 			}
 			
 			
-			Texture mTex=(Texture)Resources.Load("brand/" + DRCarManager.getCar(MyCarsManager.getCar(screenCarid).index).brand);
-			bigBrand.mainTexture=mTex;
+			bigBrand.mainTexture=(Texture)Resources.Load("brand/" + DRCarManager.getCar(MyCarsManager.getCar(screenCarid).index).brand);
 			
 			bigBrand.pivot=UIWidget.Pivot.Center;
 			bigBrand.MakePixelPerfect();
@@ -596,7 +595,6 @@ namespace Racing
 			// Item names must follow list order ("cm0", "cm1", ...) because myCarsOnCenter maps a
 			// name back to a car index.
 			for(int i=0;i<MyCarsManager.getCarNumber();i++){
-				RealCar car=MyCarsManager.getCar(i);
 				GameObject item = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
 	    		item.transform.parent = myCarsGrid.transform;
 				
@@ -794,8 +792,7 @@ namespace Racing
 		void PaintItemButtonClick(GameObject go){
 			SoundManager.instance.PlayClick();
 			float duration=0.5f;
-			string ns=go.name.Substring(3);
-			int i=int.Parse(ns);
+			int i=int.Parse(go.name.Substring(3));
 		
 			paintIndex=i;
 			
@@ -898,7 +895,6 @@ namespace Racing
 				dx-=deltaTimetemp*dx*2;
 				carCamera.eulerAngles=new Vector3(pitch,yaw,carCamera.rotation.eulerAngles.z);				
 				
-				float speedUV;
 				// Move the viewing camera along z against the pitch change, one unit per 8
 				// degrees. For example, a pitch 8 degrees above originCarCamera moves it 1 unit
 				// toward negative z from originRealCameraPos.
@@ -1155,7 +1151,6 @@ namespace Racing
 			
 			
 			for(int i=0;i<MyCarsManager.getCarNumber();i++){
-				RealCar libCar=MyCarsManager.getCar(i);
 				GameObject item = (GameObject)Instantiate (Resources.Load ("UI/cardealer/BottomItem"), myCarsGrid.transform.position, myCarsGrid.transform.rotation);
 	    		item.transform.parent = myCarsGrid.transform;
 				
