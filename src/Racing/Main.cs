@@ -225,8 +225,8 @@ public class Main : MonoBehaviour {
 	
 		}else if(Global.currentScene()==Global.ChildScene.SETTINGS || Global.currentScene() == Global.ChildScene.OPTIONS){
 
-			GameObject shopObject = GameObject.Find("UI/Camera/SettingsDialog(Clone)");
-			shopObject.active  = false;
+			GameObject settingsDialog = GameObject.Find("UI/Camera/SettingsDialog(Clone)");
+			settingsDialog.active  = false;
 
 			Global.popScene();
 		}
@@ -541,18 +541,18 @@ public class Main : MonoBehaviour {
 		
 		int mylevel = MyCarsManager.getMyCar().level;
 
-		int value =0;
+		int difficulty =0;
 
 
 		if(difficulttype==DifficultType.rookie)
-			value = 0;
+			difficulty = 0;
 		else if(difficulttype==DifficultType.amateur)
-			value =1;
+			difficulty =1;
 		else if(difficulttype==DifficultType.pro)
-			value = 2;
+			difficulty = 2;
 		
-		Debug.Log("difficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttype"+difficulttype+" "+value);
-		getQuickRaceOpp(mylevel,value);	
+		Debug.Log("difficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttypedifficulttype"+difficulttype+" "+difficulty);
+		getQuickRaceOpp(mylevel,difficulty);	
 		
 
 		
