@@ -363,8 +363,7 @@ public class Main : MonoBehaviour {
 			title.MakePixelPerfect();
 			
 			
-			Texture mTex = Resources.Load("avatar/a"+id) as	Texture;
-			avatar.mainTexture = mTex;
+			avatar.mainTexture = Resources.Load("avatar/a"+id) as	Texture;
 			avatar.MakePixelPerfect();
 			
 			storyMode.active=true;
@@ -836,13 +835,13 @@ public class Main : MonoBehaviour {
 	
 	private int getCashReward(int level,DifficultType dt){
 		if(gametype==GameType.Time){
-			return (int)(getBaseCash(level, dt)*2);
+			return getBaseCash(level, dt)*2;
 			
 		}
 		else{
 			if(miletype==MILETYPE.MILE_ONE2ND)
 				return (int)(getBaseCash(level, dt)*1.5f);
-			else return (int) (getBaseCash(level, dt)*1);
+			else return getBaseCash(level, dt)*1;
 		}
 	}
 	
