@@ -298,14 +298,14 @@ namespace Racing
 			
 			Global.brandcars = Global.getLevelCar (level);
 			for(int i=0;i<Global.brandcars.Count;i++){
-				int car = Global.brandcars[i];
-				DRCar tcar = DRCarManager.getCar(car);
-				GameObject RaceScene = (GameObject)Instantiate(Resources.Load("UI/cardealer/BottomItem"), Grid.transform.position, Grid.transform.rotation);
-				RaceScene.transform.parent = Grid.transform;
-				RaceScene.transform.localScale = new Vector3(1f,1f,1f);
-				RaceScene.name = "cd"+i;
+				int carIndex = Global.brandcars[i];
+				DRCar tcar = DRCarManager.getCar(carIndex);
+				GameObject item = (GameObject)Instantiate(Resources.Load("UI/cardealer/BottomItem"), Grid.transform.position, Grid.transform.rotation);
+				item.transform.parent = Grid.transform;
+				item.transform.localScale = new Vector3(1f,1f,1f);
+				item.name = "cd"+i;
 				
-				brandItems.Add(RaceScene);
+				brandItems.Add(item);
 			}
 			
 		
@@ -395,30 +395,30 @@ namespace Racing
 					return;
 				}
 		
-				var fromY = carCamera.rotation.eulerAngles.x - Time.deltaTime*dy*800;
+				var pitch = carCamera.rotation.eulerAngles.x - Time.deltaTime*dy*800;
 				dy=dy-Time.deltaTime*dy*2;
-				float bound1 = 17; 
-				float bound2 = 0.1f;
-				if(fromY>bound1 && fromY<100){
-					fromY=bound1;
+				float maxPitch = 17; 
+				float minPitch = 0.1f;
+				if(pitch>maxPitch && pitch<100){
+					pitch=maxPitch;
 				}
-				if(fromY>300 || fromY <bound2){
-					fromY = bound2;
+				if(pitch>300 || pitch <minPitch){
+					pitch = minPitch;
 				}
 				
 				float dTime = Time.deltaTime;
-				float fromX = booth.transform.rotation.eulerAngles.y;
+				float yaw = booth.transform.rotation.eulerAngles.y;
 				
 				
 				while(dTime>0.003f){
-					fromX = fromX - (0.003f)*dx*1600;
+					yaw = yaw - (0.003f)*dx*1600;
 					dx=dx-(0.003f)*dx*2;
 					dTime-=0.003f;
 				}
 				
-				fromX = fromX - dTime*dx*1600;
+				yaw = yaw - dTime*dx*1600;
 				dx=dx-dTime*dx*2;
-				booth.transform.eulerAngles = new Vector3(booth.transform.rotation.eulerAngles.x,fromX,booth.transform.rotation.eulerAngles.z);
+				booth.transform.eulerAngles = new Vector3(booth.transform.rotation.eulerAngles.x,yaw,booth.transform.rotation.eulerAngles.z);
 				
 
 				
