@@ -95,9 +95,8 @@ namespace Racing
 			
 			
 			
-			GameObject Camera = GameObject.Find("snapShotcamera");
-			SnapshotCameraScript CameraScript = (SnapshotCameraScript)Camera.GetComponent("SnapshotCameraScript");
-			UnityEngine.Camera realCamera = (UnityEngine.Camera)Camera.gameObject.GetComponent("Camera");
+			GameObject snapshotCameraObject = GameObject.Find("snapShotcamera");
+			Camera realCamera = (Camera)snapshotCameraObject.gameObject.GetComponent("Camera");
 			realCamera.enabled = false;
 
 		}
@@ -190,8 +189,7 @@ namespace Racing
 			
 			
 			bigBrand.active=true;
-			Texture mTex= (Texture)Resources.Load("brand/"+DRCarManager.getCar(nowCar).brand);
-			bigBrand.mainTexture = mTex;
+			bigBrand.mainTexture = (Texture)Resources.Load("brand/"+DRCarManager.getCar(nowCar).brand);
 			bigBrand.pivot=UIWidget.Pivot.Center;
 			bigBrand.MakePixelPerfect();
 			initCar();
