@@ -184,8 +184,7 @@ namespace Racing
                 car4Object.active = false;
 
             }
-            RenderTexture tex = this.snapShotScript.car1snapshot;
-            car1.mainTexture = tex;
+            car1.mainTexture = this.snapShotScript.car1snapshot;
             car1.MakePixelPerfect();
             car2.mainTexture = this.snapShotScript.car2snapshot;
             car2.MakePixelPerfect();
@@ -346,10 +345,10 @@ namespace Racing
             UISprite spr = (UISprite) go.GetComponent("UISprite") ;
             float width = spr.mainTexture.width;
             
-            Vector3 ppp=go.transform.localPosition;
-            float x=ppp.x;
-            float y=ppp.y;
-            float z=ppp.z;
+            Vector3 pos=go.transform.localPosition;
+            float x=pos.x;
+            float y=pos.y;
+            float z=pos.z;
             
             TweenPosition tp=TweenPosition.Begin(go,deltatime,new Vector3(0.0f,0.0f,0.0f));
             tp.from=new Vector3(x+width,y,z);
@@ -371,12 +370,12 @@ namespace Racing
 			label.active=true;
 			icon.active=true;
 			
-			float ss=0.0f;
-			float tp=0.0f;
-			while(ss<1.0f &&tp<2.5f){
-				label.text=(string.Empty +(int)((float)value*ss));
-				tp+=Time.deltaTime;
-				ss=tp/duration;
+			float progress=0.0f;
+			float elapsed=0.0f;
+			while(progress<1.0f &&elapsed<2.5f){
+				label.text=(string.Empty +(int)((float)value*progress));
+				elapsed+=Time.deltaTime;
+				progress=elapsed/duration;
 				yield return new WaitForSeconds(0.0f);
 			}
 			label.text=string.Empty+value;
@@ -408,9 +407,9 @@ namespace Racing
             }
 
             int rating=0;
-            int bounsPerfectShift=0;
-            int bounsRace=0;
-            int bounsLaunch=0;
+            int bonusPerfectShift=0;
+            int bonusRace=0;
+            int bonusLaunch=0;
             bonusTotalCash=0;
             if(GameInfo.gametype==GameType.GAMETYPE_RACE)
             {
@@ -425,8 +424,8 @@ namespace Racing
                 if(GameInfo.results[GameInfo.mycarindex].isPerfectStart>0){
                     rating=rating+1;
                 }
-                bounsPerfectShift=GameInfo.results[GameInfo.mycarindex].shifttimes*this.getPerfcetStart();
-                bounsLaunch=GameInfo.results[GameInfo.mycarindex].isPerfectStart*this.getPerfcetLaunch();
+                bonusPerfectShift=GameInfo.results[GameInfo.mycarindex].shifttimes*this.getPerfectShiftBonus();
+                bonusLaunch=GameInfo.results[GameInfo.mycarindex].isPerfectStart*this.getPerfectLaunchBonus();
             }
             else
             {
@@ -443,17 +442,17 @@ namespace Racing
                 {
                     rating = rating + 1;
                 }
-                bounsPerfectShift = GameInfo.result.shifttimes * this.getPerfcetStart();
-                bounsLaunch = GameInfo.result.isPerfectStart * this.getPerfcetLaunch();
+                bonusPerfectShift = GameInfo.result.shifttimes * this.getPerfectShiftBonus();
+                bonusLaunch = GameInfo.result.isPerfectStart * this.getPerfectLaunchBonus();
             }
             
-            bounsRace=(rating+1)*this.getRating();
+            bonusRace=(rating+1)*this.getRatingBonus();
             
-            bonusTotalCash=bounsLaunch+bounsPerfectShift+bounsRace+this.bonusCash;
+            bonusTotalCash=bonusLaunch+bonusPerfectShift+bonusRace+this.bonusCash;
 			
-			raceBonusValue.text=string.Empty+bounsRace;
-			launchBonusValue.text=string.Empty+bounsLaunch;
-			perfectSheftBonusValue.text=string.Empty+bounsPerfectShift;
+			raceBonusValue.text=string.Empty+bonusRace;
+			launchBonusValue.text=string.Empty+bonusLaunch;
+			perfectSheftBonusValue.text=string.Empty+bonusPerfectShift;
 			racePrizeBonusValue.text=string.Empty+this.bonusCash;
 			coinsWonBonusValue.text=string.Empty+this.bonusCoins;
 			totalSliverBonusIcon.active=true;
@@ -461,19 +460,19 @@ namespace Racing
 			totalCoinsBonusIcon.active=true;
 			totalCoinsBonusValue.text=string.Empty+this.bonusCoins;
 			float total_duration=0.0f;
-			float t1=get_value_increase_time(bounsRace);
-			float t2=get_value_increase_time(bounsLaunch);
-			float t3=get_value_increase_time(bounsPerfectShift);
+			float t1=get_value_increase_time(bonusRace);
+			float t2=get_value_increase_time(bonusLaunch);
+			float t3=get_value_increase_time(bonusPerfectShift);
 			float t4=get_value_increase_time(this.bonusCash);
 			float t5=get_value_increase_time(this.bonusCoins);
 			float t6=get_value_increase_time(bonusTotalCash);
 			float t7=get_value_increase_time(this.bonusCoins);
 			
-			StartCoroutine(labelValueIncrease(raceBonusIcon,raceBonusValue,bounsRace,0.0f,t1));
+			StartCoroutine(labelValueIncrease(raceBonusIcon,raceBonusValue,bonusRace,0.0f,t1));
 			total_duration+=t1;
-			StartCoroutine(labelValueIncrease(launchBonuIcon,launchBonusValue,bounsLaunch,total_duration,t2));
+			StartCoroutine(labelValueIncrease(launchBonuIcon,launchBonusValue,bonusLaunch,total_duration,t2));
 			total_duration+=t2;
-			StartCoroutine(labelValueIncrease(perfectSheftBonusIcon,perfectSheftBonusValue,bounsPerfectShift,total_duration,t3));
+			StartCoroutine(labelValueIncrease(perfectSheftBonusIcon,perfectSheftBonusValue,bonusPerfectShift,total_duration,t3));
 			total_duration+=t3;
 			StartCoroutine(labelValueIncrease(racePrizeBonusIcon,racePrizeBonusValue,this.bonusCash,total_duration,t4));
 			total_duration+=t4;
@@ -521,7 +520,7 @@ namespace Racing
             new MessageSliverChange ();
             nextButton.active = true;
         }
-        int getPerfcetStart()
+        int getPerfectShiftBonus()
         {
             int level = MyCarsManager.getMyCar().level;
             if (level == 1)
@@ -558,7 +557,7 @@ namespace Racing
             }
             return 6;
         }
-        int getPerfcetLaunch()
+        int getPerfectLaunchBonus()
         {
             int level = MyCarsManager.getMyCar().level;
             if (level == 1)
@@ -595,7 +594,7 @@ namespace Racing
             }
             return 100;
         }
-        int getRating()
+        int getRatingBonus()
         {
             int level = MyCarsManager.getMyCar().level;
             if (level == 1)
