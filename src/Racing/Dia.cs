@@ -35,7 +35,7 @@ namespace Racing
 		private int cash;
 		private int coins;
 		
-		private bool cancandel;
+		private bool canCancel;
 		
 		private void Awake () 
 		{		
@@ -65,7 +65,7 @@ namespace Racing
 			button2.active = false;
 			button3.active = false;
 			
-			cancandel = true;
+			canCancel = true;
 			
 			desc.active = true;
 			gasSprite.active = false;
@@ -227,7 +227,7 @@ namespace Racing
 				
 				desc.text = str;
 			} else if (msg.dialogtype == DialogType.NO_CAR) {
-				cancandel = false;
+				canCancel = false;
 				
 				title.spriteName = "buy-your-first-car";
 				
@@ -238,7 +238,7 @@ namespace Racing
 				
 				desc.text = str;
 			} else if (msg.dialogtype == DialogType.FIRST_CAR) {
-				cancandel = false;
+				canCancel = false;
 
 				car = DRCarManager.getCar(msg.arg1);			
 				carName = car.name;
@@ -296,7 +296,7 @@ namespace Racing
 			SoundManager.instance.PlayClick();
 			dialog.active = false;
 			if (msg.dialogtype == DialogType.NOT_ENOUGH_CASH) { //go2shop
-				MessageShowShop msgshop = new MessageShowShop();
+				new MessageShowShop();
 			} else if (msg.dialogtype == DialogType.NEED_CAR_LEVEL) {
 			} else if (msg.dialogtype == DialogType.NOT_ENOUGH_LEVEL) {
 			} else if (msg.dialogtype == DialogType.OUT_OF_GAS) {
@@ -325,18 +325,18 @@ namespace Racing
 		{
 			SoundManager.instance.PlayClick();
 			if (msg.dialogtype == DialogType.NOT_ENOUGH_CASH) { //go2shop
-				MessageShowShop msgshop = new MessageShowShop();
+				new MessageShowShop();
 			} else if (msg.dialogtype == DialogType.NEED_CAR_LEVEL) {
 				PlayerPrefs.SetInt("isinmycars",1);
 				PlayerPrefs.Save();
-				MessageBack msgback = new MessageBack(0);
+				new MessageBack(0);
 			} else if (msg.dialogtype == DialogType.NOT_ENOUGH_LEVEL) {
 			} else if (msg.dialogtype == DialogType.OUT_OF_GAS) {
 			} else if (msg.dialogtype == DialogType.OUT_OF_GAS_FINISH) {
 			} else if (msg.dialogtype == DialogType.CONFIRM_BUY_CAR) {
-				MessageBuyCar buymsg = new MessageBuyCar(msg.arg1);
+				new MessageBuyCar(msg.arg1);
 			} else if (msg.dialogtype == DialogType.CONFIRM_SELL_CAR) {
-				MessageSellCar sellmsg = new MessageSellCar ();
+				new MessageSellCar ();
 			} else if (msg.dialogtype == DialogType.SHOP_SUCCESS) {
 			} else if (msg.dialogtype == DialogType.SETTINGS_ALERT) {
 				StartCoroutine(GameQuit());
@@ -349,8 +349,7 @@ namespace Racing
 			} else if (msg.dialogtype == DialogType.RATE_ALERT) {
 				PlayerPrefs.SetInt("israte",1);
 				PlayerPrefs.Save();
-				CallJavaCode cj = new CallJavaCode();
-				cj.jumpMarketCSharp ("market://details?id=com.ellaren.dragracing3d");
+				new CallJavaCode().jumpMarketCSharp ("market://details?id=com.ellaren.dragracing3d");
 			} 
 			else{
 			}
@@ -362,7 +361,7 @@ namespace Racing
 		{
 			SoundManager.instance.PlayClick();
 			if (msg.dialogtype == DialogType.NOT_ENOUGH_CASH) { //go2shop
-				MessageShowShop msgshop = new MessageShowShop();
+				new MessageShowShop();
 			} else if (msg.dialogtype == DialogType.NEED_CAR_LEVEL) {
 			} else if (msg.dialogtype == DialogType.NOT_ENOUGH_LEVEL) {
 			} else if (msg.dialogtype == DialogType.OUT_OF_GAS) {
@@ -371,7 +370,7 @@ namespace Racing
 			} else if (msg.dialogtype == DialogType.CONFIRM_SELL_CAR) {
 			} else if (msg.dialogtype == DialogType.SHOP_SUCCESS) {
 			} else if (msg.dialogtype == DialogType.NOT_ENOUGH_CASH_COINS) {
-				MessageShowShop msgshop = new MessageShowShop ();
+				new MessageShowShop ();
 			} else if (msg.dialogtype == DialogType.NO_CAR) {
 			} else if (msg.dialogtype == DialogType.FIRST_CAR) {
 				Debug.Log("go to game 0......................................");
@@ -423,7 +422,7 @@ namespace Racing
 		private void cancelButton (GameObject go)
 		{
 			SoundManager.instance.PlayClick();
-			if (cancandel) {
+			if (canCancel) {
 				dialog.active = false;
 			}
 		}
