@@ -18,7 +18,7 @@ namespace Racing
 		private FuelItem fuels;
 		private Global.ChildScene scene;
 		private GameObject ShopScene = null;
-		private GameObject P;
+		private GameObject uiCamera;
 		private GameObject  profileAndSettings;
 		public UISprite levelIcon;
 	
@@ -34,7 +34,7 @@ namespace Racing
 			UIEventListener.Get (profileButton).onClick = ProfilePressed;
 			
 			
-			P = GameObject.Find ("UI/Camera");
+			uiCamera = GameObject.Find ("UI/Camera");
 			Messenger.instance.Listen ("CoinsChange", gameObject);
 			Messenger.instance.Listen ("SliverChange", gameObject);
 			Messenger.instance.Listen ("FuelChange", gameObject);
@@ -47,8 +47,8 @@ namespace Racing
 		void _ShowDialog (MessageShowDialog msg)
 		{
 			if (dialog == null) {
-				dialog = (GameObject)Instantiate (Resources.Load ("UI/Dialog"), P.transform.position, P.transform.rotation);
-				dialog.transform.parent = P.transform;
+				dialog = (GameObject)Instantiate (Resources.Load ("UI/Dialog"), uiCamera.transform.position, uiCamera.transform.rotation);
+				dialog.transform.parent = uiCamera.transform;
 				dialog.transform.localScale = new Vector3 (1, 1, 1);
 				dialogScript = (Dia)dialog.transform.Find ("DialogCallback").GetComponent ("Dia");
 			}
@@ -64,7 +64,7 @@ namespace Racing
 			fuels = (FuelItem)FuelBg.GetComponent ("FuelItem");
 			fuels.setValue (Money.getFuel ());	
 			updateView ();
-			ShowCarInfoI (MyCarsManager.getMyCar ());
+			ShowCarInfo (MyCarsManager.getMyCar ());
 		}
 		
 		void updateView ()
@@ -125,8 +125,8 @@ namespace Racing
 		{
 			
 			if (ShopScene== null) {
-				ShopScene = (GameObject)Instantiate (Resources.Load ("UI/Shop"), P.transform.position, P.transform.rotation);
-				ShopScene.transform.parent = P.transform;
+				ShopScene = (GameObject)Instantiate (Resources.Load ("UI/Shop"), uiCamera.transform.position, uiCamera.transform.rotation);
+				ShopScene.transform.parent = uiCamera.transform;
 				ShopScene.transform.localScale = new Vector3 (1, 1, 1);
 			}else{
 				ShopScene.active = true;
@@ -270,7 +270,7 @@ namespace Racing
 			resetLevel (car);
 		}
 		
-		void ShowCarInfoI (RealCar car)
+		void ShowCarInfo (RealCar car)
 		{
 			
 			icon.spriteName = "cd" + car.index;
@@ -285,7 +285,7 @@ namespace Racing
 			if (message.isanimation) {
 				StartCoroutine (showIcon (message.car));
 			} else {
-				ShowCarInfoI (message.car);
+				ShowCarInfo (message.car);
 				
 			}
 		}
@@ -294,8 +294,8 @@ namespace Racing
 		{
 			Global.addScene (Global.ChildScene.SETTING);
 			if (profileAndSettings == null) {
-				profileAndSettings = (GameObject)Instantiate (Resources.Load ("UI/SettingsDialog"), P.transform.position, P.transform.rotation);
-				profileAndSettings.transform.parent = P.transform;
+				profileAndSettings = (GameObject)Instantiate (Resources.Load ("UI/SettingsDialog"), uiCamera.transform.position, uiCamera.transform.rotation);
+				profileAndSettings.transform.parent = uiCamera.transform;
 				profileAndSettings.transform.localScale = new Vector3 (1, 1, 1);
 			}else{
 				profileAndSettings.active = true;
@@ -306,8 +306,8 @@ namespace Racing
 		{
 			Global.addScene (Global.ChildScene.PROFILE);
 			if (profileAndSettings == null) {
-				profileAndSettings = (GameObject)Instantiate (Resources.Load ("UI/SettingsDialog"), P.transform.position, P.transform.rotation);
-				profileAndSettings.transform.parent = P.transform;
+				profileAndSettings = (GameObject)Instantiate (Resources.Load ("UI/SettingsDialog"), uiCamera.transform.position, uiCamera.transform.rotation);
+				profileAndSettings.transform.parent = uiCamera.transform;
 				profileAndSettings.transform.localScale = new Vector3 (1, 1, 1);
 			}else{
 				profileAndSettings.active = true;
