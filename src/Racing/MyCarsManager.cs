@@ -34,7 +34,7 @@ namespace Racing{
 
 
 				for(int i=0,j=myCarList.Count;i<j;i++){
-					RealCar r = (RealCar)myCarList[i];
+					RealCar r = myCarList[i];
 					if(r.id==mycarid){
 						myCarIndex=i;
 						myCar = r;
@@ -45,7 +45,7 @@ namespace Racing{
 
 			if(myCarList.Count>0){
 				myCarIndex = 0;
-				myCar = (RealCar)myCarList[myCarIndex];
+				myCar = myCarList[myCarIndex];
 			
 			
 			}
@@ -58,14 +58,11 @@ namespace Racing{
 			Debug.Log("mycars ..................................."+myCarJson);
 			
 			
-			ArrayList ary2 = new ArrayList();
-			ary2 = MiniJSON.jsonDecode(myCarJson)as ArrayList;
+			ArrayList cars = MiniJSON.jsonDecode(myCarJson)as ArrayList;
 			
 		
 			
-			foreach(Hashtable hs in ary2){
-				RealCar r = new RealCar(hs);
-				
+			foreach(Hashtable hs in cars){
 				myCarList.Add(new RealCar(hs));
 
 				
@@ -80,7 +77,7 @@ namespace Racing{
 		}
 		
 		public static RealCar getCar(int index){
-			return (RealCar)myCarList[index];
+			return myCarList[index];
 		}
 		
 		public static int getMayCarIndex(){
@@ -89,18 +86,17 @@ namespace Racing{
 		
 		
 		public static int getCarID(int index){
-			RealCar rc = (RealCar)myCarList[index];
-			return rc.id;
+			return myCarList[index].id;
 		}
 		
 		public static int getCarNumber(){
 			return myCarList.Count;
 		}
 		
-		public static void setMyCarIndex(int ii){
+		public static void setMyCarIndex(int index){
 			
-			myCarIndex = ii;
-			myCar = (RealCar)myCarList[myCarIndex];
+			myCarIndex = index;
+			myCar = myCarList[myCarIndex];
 			PlayerPrefs.SetInt("mycarid",myCar.id);
 			PlayerPrefs.Save();
 			
@@ -135,7 +131,7 @@ namespace Racing{
 			
 			if(myCarIndex>0 && removed<=myCarIndex)
 				myCarIndex--;
-			myCar = (RealCar)myCarList[myCarIndex];
+			myCar = myCarList[myCarIndex];
 			
 			PlayerPrefs.SetInt("mycarid",myCar.id);
 			PlayerPrefs.Save();
@@ -144,11 +140,11 @@ namespace Racing{
 		public static void saveCarInfo(){
 			ArrayList ary = new ArrayList();
 			ary.Add("[");
-			bool first = false;
+			bool needComma = false;
 			
 			foreach(RealCar r in myCarList ){
-				if(first) ary.Add(",");
-				first = true;
+				if(needComma) ary.Add(",");
+				needComma = true;
 				ary.Add(r.toJson());
 			}
 			ary.Add("]");
@@ -167,7 +163,7 @@ namespace Racing{
 		public static void moveLeftCar(){
 			myCarIndex --;
 
-			myCar = (RealCar)myCarList[myCarIndex];
+			myCar = myCarList[myCarIndex];
 			PlayerPrefs.SetInt("mycarid",myCar.id);
 			PlayerPrefs.Save();
 			
@@ -183,7 +179,7 @@ namespace Racing{
 		public static void moveRightCar (){
 			myCarIndex ++;
 
-			myCar = (RealCar)myCarList[myCarIndex];
+			myCar = myCarList[myCarIndex];
 			PlayerPrefs.SetInt("mycarid",myCar.id);
 			PlayerPrefs.Save();
 
