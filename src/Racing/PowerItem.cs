@@ -37,13 +37,13 @@ namespace Racing
 			if(v1<0.0f){
 				v1=0.0f;
 			}
-			float x=1.0f/30.0f;
-			int num=(int)(v1/x);
-			float z=(v1-num*x)/x;
+			float step=1.0f/30.0f;
+			int full=(int)(v1/step);
+			float part=(v1-full*step)/step;
 			for(int i=0;i<30;i++){
 				if(upgradeitems.Count>i){
 					upgradeitems[i].fillAmount=1.0f;
-					if(i<num){
+					if(i<full){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";
 						upgradeitems[i].MarkAsChanged();
@@ -53,11 +53,11 @@ namespace Racing
 					}
 				}
 			}
-			if(z>0.1f && num<30 && upgradeitems.Count>29){
-				upgradeitems[num].active=true;
-				upgradeitems[num].spriteName="up_yellow";
-				upgradeitems[num].MarkAsChanged();
-				upgradeitems[num].fillAmount=z;
+			if(part>0.1f && full<30 && upgradeitems.Count>29){
+				upgradeitems[full].active=true;
+				upgradeitems[full].spriteName="up_yellow";
+				upgradeitems[full].MarkAsChanged();
+				upgradeitems[full].fillAmount=part;
 			}
 			grid.Reposition();
 		}
@@ -76,26 +76,26 @@ namespace Racing
 			if(v2<0.0f){
 				v2=0.0f;
 			}
-			float x=1.0f/30.0f;
-			int num=(int)(v1/x);
-			float z=(v1-num*x)/x;
-			int num2=(int)(v2/x);
-			float z2=(v2-num2*x)/x;
+			float step=1.0f/30.0f;
+			int full1=(int)(v1/step);
+			float part1=(v1-full1*step)/step;
+			int full2=(int)(v2/step);
+			float part2=(v2-full2*step)/step;
 			
-			if(num==num2 && Mathf.Abs(z-z2)<0.1f){
+			if(full1==full2 && Mathf.Abs(part1-part2)<0.1f){
 				setValue(v1);
 				return;
 			}
 			
 			
-			if((num<num2)||(num==num2 && z<z2)){
+			if((full1<full2)||(full1==full2 && part1<part2)){
 				for(int i=0;i<30;i++){
 					upgradeitems[i].fillAmount=1.0f;
-					if(i<num){
+					if(i<full1){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";
 						upgradeitems[i].MarkAsChanged();
-					}else if(i<num2){
+					}else if(i<full2){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_green";
 						upgradeitems[i].MarkAsChanged();
@@ -103,29 +103,29 @@ namespace Racing
 						upgradeitems[i].active=false;
 					}
 				}
-				if(num==num2 && num<30){
+				if(full1==full2 && full1<30){
 					
-					if(z>0.1f){
-						upgradeitems[num2].active=true;
-						upgradeitems[num2].spriteName="up_yellow";
-						upgradeitems[num2].MarkAsChanged();
-						upgradeitems[num2].fillAmount=z2-z;
+					if(part1>0.1f){
+						upgradeitems[full2].active=true;
+						upgradeitems[full2].spriteName="up_yellow";
+						upgradeitems[full2].MarkAsChanged();
+						upgradeitems[full2].fillAmount=part2-part1;
 					}else{
-						upgradeitems[num2].active=true;
-						upgradeitems[num2].spriteName="up_green";
-						upgradeitems[num2].MarkAsChanged();
-					upgradeitems[num2].fillAmount=z2;
+						upgradeitems[full2].active=true;
+						upgradeitems[full2].spriteName="up_green";
+						upgradeitems[full2].MarkAsChanged();
+					upgradeitems[full2].fillAmount=part2;
 					}
 					
 				}
 			}else{
 				for(int i=0;i<30;i++){
 					upgradeitems[i].fillAmount=1.0f;
-					if(i<num2){
+					if(i<full2){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_yellow";
 						upgradeitems[i].MarkAsChanged();
-					}else if(i<num){
+					}else if(i<full1){
 						upgradeitems[i].active=true;
 						upgradeitems[i].spriteName="up_red";
 						upgradeitems[i].MarkAsChanged();
@@ -133,17 +133,17 @@ namespace Racing
 						upgradeitems[i].active=false;
 					}
 				}
-				if(num==num2 && num<30){
-					if(z<0.9f){
-						upgradeitems[num2].active=true;
-						upgradeitems[num2].spriteName="up_yellow";
-						upgradeitems[num2].MarkAsChanged();
-						upgradeitems[num2].fillAmount=z-z2;
+				if(full1==full2 && full1<30){
+					if(part1<0.9f){
+						upgradeitems[full2].active=true;
+						upgradeitems[full2].spriteName="up_yellow";
+						upgradeitems[full2].MarkAsChanged();
+						upgradeitems[full2].fillAmount=part1-part2;
 					}else{
-						upgradeitems[num2].active=true;
-						upgradeitems[num2].spriteName="up_red";
-						upgradeitems[num2].MarkAsChanged();
-					upgradeitems[num2].fillAmount=z2;
+						upgradeitems[full2].active=true;
+						upgradeitems[full2].spriteName="up_red";
+						upgradeitems[full2].MarkAsChanged();
+					upgradeitems[full2].fillAmount=part2;
 					}
 					
 				}
