@@ -7,13 +7,13 @@ namespace Racing
 		public UIGrid grid;
 		Transform gridTransform;
 		
-		System.Collections.Generic.List<UISprite> upgradeitems = new System.Collections.Generic.List<UISprite>();
+		System.Collections.Generic.List<UISprite> fuelItems = new System.Collections.Generic.List<UISprite>();
 		
 		private void Awake () 
 		{
 			gridTransform = transform.Find("Grid");
 			
-			upgradeitems.Clear();
+			fuelItems.Clear();
 			for(int i =0;i<10;i++)
 			{
 				GameObject item = (GameObject)Instantiate(Resources.Load("UI/FuelItem"),gridTransform.position, gridTransform.rotation);
@@ -22,7 +22,7 @@ namespace Racing
 				item.name = "po" + i;
 				
 				UISprite s = (UISprite)item.GetComponent("UISprite");				
-				upgradeitems.Add(s);
+				fuelItems.Add(s);
 			}
 		}
 		
@@ -35,12 +35,12 @@ namespace Racing
 		{
 			for(int i =0;i<10;i++)
 			{
-				if(upgradeitems.Count>i)
+				if(fuelItems.Count>i)
 				{
 					if(i<v)
-						upgradeitems[i].active = true;
+						fuelItems[i].active = true;
 					else
-						upgradeitems[i].active = false;
+						fuelItems[i].active = false;
 				}
 			}
 			
