@@ -69,14 +69,12 @@ namespace Racing
 				if(GeneralStat.best4time>100.0f){
 					this.best4miletimeLabel.text="N/A";
 				}else{
-					float vv=GeneralStat.best4time;
-					this.best4miletimeLabel.text=string.Empty+vv.ToString("F3")+"s";
+					this.best4miletimeLabel.text=string.Empty+GeneralStat.best4time.ToString("F3")+"s";
 				}
 				if(GeneralStat.best2time>100.0f){
 					this.best2miletimeLabel.text="N/A";
 				}else{
-					float vv=GeneralStat.best2time;
-					this.best2miletimeLabel.text=string.Empty+vv.ToString("F3")+"s";
+					this.best2miletimeLabel.text=string.Empty+GeneralStat.best2time.ToString("F3")+"s";
 				}
 				this.totalCashEarndLabel.text=string.Empty+GeneralStat.totalcashearned;
 				this.totalCoinsEarndLabel.text=string.Empty+GeneralStat.totalcoinsearned;
