@@ -42,7 +42,7 @@ namespace Racing
 		
 			UIEventListener.Get(cameraButton).onClick = cameraChangeClicked;
 			UIEventListener.Get(puaseButton).onClick = pauseButtonClicked;
-			UIEventListener.Get(nirtoButton).onClick = nirtoButtonClicked;
+			UIEventListener.Get(nirtoButton).onClick = nitroButtonClicked;
 			
 			UIEventListener.Get(shift).onDrag = shiftDrag;
 			UIEventListener.Get(shift).onPress = shiftPressed;
@@ -132,7 +132,7 @@ namespace Racing
 			}
 		}
 		
-		private void nirtoButtonClicked (GameObject go)
+		private void nitroButtonClicked (GameObject go)
 		{
 			Debug.Log("nirtoButtonClicked .................................");
 			
