@@ -244,32 +244,32 @@ public class ColorScene : MonoBehaviour {
 				}
 		
 				//camera rotation
-				var fromY = carCamera.rotation.eulerAngles.x - Time.deltaTime*dy*800;
+				var pitch = carCamera.rotation.eulerAngles.x - Time.deltaTime*dy*800;
 				dy=dy-Time.deltaTime*dy*2;
-				float bound1 = 17; 
-				float bound2 = 2.07f;
-				if(fromY>bound1 && fromY<100){
-					fromY=bound1;
+				float maxPitch = 17; 
+				float minPitch = 2.07f;
+				if(pitch>maxPitch && pitch<100){
+					pitch=maxPitch;
 				}
-				if(fromY>300 || fromY <bound2){
-					fromY = bound2;
+				if(pitch>300 || pitch <minPitch){
+					pitch = minPitch;
 				}
 				
 				float dTime = Time.deltaTime;
-				float fromX = carCamera.rotation.eulerAngles.y;
+				float yaw = carCamera.rotation.eulerAngles.y;
 				while(dTime>0.003f){
-					fromX = fromX + (0.003f)*dx*1600;
+					yaw = yaw + (0.003f)*dx*1600;
 					dx=dx-(0.003f)*dx*2;
 					dTime-=0.003f;
 				}
 				
-				fromX = fromX + dTime*dx*1600;
+				yaw = yaw + dTime*dx*1600;
 				dx=dx-dTime*dx*2;
 				//camera curve 
 				carCamera.eulerAngles = 
-					new Vector3(fromY,fromX,carCamera.rotation.eulerAngles.z);
+					new Vector3(pitch,yaw,carCamera.rotation.eulerAngles.z);
 				
-				float offsetY = (fromY-originCarCamera.eulerAngles.x)/8;
+				float offsetY = (pitch-originCarCamera.eulerAngles.x)/8;
 				offsetY*=-1;
 				
 				//realCarCamera center rotation
